@@ -1,0 +1,80 @@
+using System;
+using XLua;
+using XLua.LuaDLL;
+using LuaAPI = XLua.LuaDLL.Lua;
+
+namespace XLua.CSObjectWrap
+{
+    /// <summary>
+    /// Binds LuaOnGUIBehaviour to Lua with only a constructor and the Setup method; it exposes no
+    /// fields.
+    /// </summary>
+    public class LuaOnGUIBehaviourWrap
+    {
+        public LuaOnGUIBehaviourWrap()
+        {
+        }
+
+        public static void __Register(IntPtr L)
+        {
+            ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
+            // One method and no getters or setters, matching the single registration below.
+            Utils.BeginObjectRegister(typeof(LuaOnGUIBehaviour), L, translator, 0, 1, 0, 0, -1);
+            Utils.RegisterFunc(L, -3, "Setup", new lua_CSFunction(LuaOnGUIBehaviourWrap._m_Setup));
+            Utils.EndObjectRegister(typeof(LuaOnGUIBehaviour), L, translator, null, null, null, null, null);
+            Utils.BeginClassRegister(typeof(LuaOnGUIBehaviour), L, new lua_CSFunction(LuaOnGUIBehaviourWrap.__CreateInstance), 1, 0, 0);
+            Utils.RegisterObject(L, translator, -4, "UnderlyingSystemType", typeof(LuaOnGUIBehaviour));
+            Utils.EndClassRegister(typeof(LuaOnGUIBehaviour), L, translator);
+        }
+
+        [MonoPInvokeCallback(typeof(lua_CSFunction))]
+        private static int __CreateInstance(IntPtr L)
+        {
+            ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
+            int result;
+            try
+            {
+                // Only a call with no arguments from Lua constructs; any other count reports an
+                // argument error.
+                if (LuaAPI.lua_gettop(L) == 1)
+                {
+                    LuaOnGUIBehaviour o = new LuaOnGUIBehaviour();
+                    translator.Push(L, o);
+                    result = 1;
+                    return result;
+                }
+            }
+            catch (Exception e)
+            {
+                result = LuaAPI.luaL_error(L, "c# exception:" + e);
+                return result;
+            }
+            result = LuaAPI.luaL_error(L, "invalid arguments to LuaOnGUIBehaviour constructor!");
+            return result;
+        }
+
+        [MonoPInvokeCallback(typeof(lua_CSFunction))]
+        private static int _m_Setup(IntPtr L)
+        {
+            ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
+            // As in the other Setup wrapper, this cast is outside the try, so a bad self argument
+            // is not turned into a Lua error.
+            LuaOnGUIBehaviour luaOnGUIBehaviour = (LuaOnGUIBehaviour)translator.FastGetCSObj(L, 1);
+            int result;
+            try
+            {
+                // A nil second argument reaches Setup as null.
+                string text = LuaAPI.lua_tostring(L, 2);
+                bool b = luaOnGUIBehaviour.Setup(text);
+                LuaAPI.lua_pushboolean(L, b);
+                result = 1;
+                return result;
+            }
+            catch (Exception e)
+            {
+                result = LuaAPI.luaL_error(L, "c# exception:" + e);
+                return result;
+            }
+        }
+    }
+}

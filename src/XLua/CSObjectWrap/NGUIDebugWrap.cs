@@ -1,0 +1,196 @@
+using System;
+using UnityEngine;
+using XLua;
+using XLua.LuaDLL;
+using LuaAPI = XLua.LuaDLL.Lua;
+
+namespace XLua.CSObjectWrap
+{
+    /// <summary>
+    /// Exposes NGUIDebug's static logging and bounds drawing to Lua, plus the static debugRaycast
+    /// flag as a property.
+    /// </summary>
+    public class NGUIDebugWrap
+    {
+        public NGUIDebugWrap()
+        {
+        }
+
+        public static void __Register(IntPtr L)
+        {
+            ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
+            Utils.BeginObjectRegister(typeof(NGUIDebug), L, translator, 0, 0, 0, 0, -1);
+            Utils.EndObjectRegister(typeof(NGUIDebug), L, translator, null, null, null, null, null);
+            // Five static functions including UnderlyingSystemType, one static getter and one
+            // static setter, matching the registrations that follow.
+            Utils.BeginClassRegister(typeof(NGUIDebug), L, new lua_CSFunction(NGUIDebugWrap.__CreateInstance), 5, 1, 1);
+            Utils.RegisterFunc(L, -4, "CreateInstance", new lua_CSFunction(NGUIDebugWrap._m_CreateInstance_xlua_st_));
+            Utils.RegisterFunc(L, -4, "Log", new lua_CSFunction(NGUIDebugWrap._m_Log_xlua_st_));
+            Utils.RegisterFunc(L, -4, "Clear", new lua_CSFunction(NGUIDebugWrap._m_Clear_xlua_st_));
+            Utils.RegisterFunc(L, -4, "DrawBounds", new lua_CSFunction(NGUIDebugWrap._m_DrawBounds_xlua_st_));
+            Utils.RegisterObject(L, translator, -4, "UnderlyingSystemType", typeof(NGUIDebug));
+            Utils.RegisterFunc(L, -2, "debugRaycast", new lua_CSFunction(NGUIDebugWrap._g_get_debugRaycast));
+            Utils.RegisterFunc(L, -1, "debugRaycast", new lua_CSFunction(NGUIDebugWrap._s_set_debugRaycast));
+            Utils.EndClassRegister(typeof(NGUIDebug), L, translator);
+        }
+
+        [MonoPInvokeCallback(typeof(lua_CSFunction))]
+        private static int __CreateInstance(IntPtr L)
+        {
+            ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
+            int result;
+            try
+            {
+                // Constructs only when called with no Lua arguments beyond the class table.
+                if (LuaAPI.lua_gettop(L) == 1)
+                {
+                    NGUIDebug o = new NGUIDebug();
+                    translator.Push(L, o);
+                    result = 1;
+                    return result;
+                }
+            }
+            catch (Exception e)
+            {
+                result = LuaAPI.luaL_error(L, "c# exception:" + e);
+                return result;
+            }
+            result = LuaAPI.luaL_error(L, "invalid arguments to NGUIDebug constructor!");
+            return result;
+        }
+
+        [MonoPInvokeCallback(typeof(lua_CSFunction))]
+        private static int _m_CreateInstance_xlua_st_(IntPtr L)
+        {
+            int result;
+            try
+            {
+                // Calls the static CreateInstance helper; this differs from the Lua constructor
+                // above, which creates the object directly.
+                NGUIDebug.CreateInstance();
+                result = 0;
+                return result;
+            }
+            catch (Exception e)
+            {
+                result = LuaAPI.luaL_error(L, "c# exception:" + e);
+                return result;
+            }
+        }
+
+        [MonoPInvokeCallback(typeof(lua_CSFunction))]
+        private static int _m_Log_xlua_st_(IntPtr L)
+        {
+            ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
+            int num = LuaAPI.lua_gettop(L);
+            int result;
+            try
+            {
+                // The argument count is never negative, and a missing first argument counts as
+                // LUA_TNONE. Together with a check for any object, this branch takes nearly every
+                // call, including calls with no arguments, and logs all arguments as an object
+                // array.
+                if (num >= 0 && (LuaAPI.lua_type(L, 1) == LuaTypes.LUA_TNONE || translator.Assignable<object>(L, 1)))
+                {
+                    object[] paramsObject = translator.GetParams<object>(L, 1);
+                    NGUIDebug.Log(paramsObject);
+                    result = 0;
+                    return result;
+                }
+                // This string overload is reached only when the first branch rejected the
+                // argument, so it rarely runs.
+                if (num == 1 && (LuaAPI.lua_isnil(L, 1) || LuaAPI.lua_type(L, 1) == LuaTypes.LUA_TSTRING))
+                {
+                    string message = LuaAPI.lua_tostring(L, 1);
+                    NGUIDebug.Log(message);
+                    result = 0;
+                    return result;
+                }
+            }
+            catch (Exception e)
+            {
+                result = LuaAPI.luaL_error(L, "c# exception:" + e);
+                return result;
+            }
+            result = LuaAPI.luaL_error(L, "invalid arguments to NGUIDebug.Log!");
+            return result;
+        }
+
+        [MonoPInvokeCallback(typeof(lua_CSFunction))]
+        private static int _m_Clear_xlua_st_(IntPtr L)
+        {
+            int result;
+            try
+            {
+                NGUIDebug.Clear();
+                result = 0;
+                return result;
+            }
+            catch (Exception e)
+            {
+                result = LuaAPI.luaL_error(L, "c# exception:" + e);
+                return result;
+            }
+        }
+
+        [MonoPInvokeCallback(typeof(lua_CSFunction))]
+        private static int _m_DrawBounds_xlua_st_(IntPtr L)
+        {
+            ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
+            int result;
+            try
+            {
+                Bounds bc;
+                // The first argument must convert to a Bounds value; a failed conversion throws
+                // and is reported as a Lua error.
+                translator.Get(L, 1, out bc);
+                NGUIDebug.DrawBounds(bc);
+                result = 0;
+            }
+            catch (Exception e)
+            {
+                result = LuaAPI.luaL_error(L, "c# exception:" + e);
+                return result;
+            }
+            // The result is set in the try block on success, or returned early from the catch
+            // block.
+            return result;
+        }
+
+        [MonoPInvokeCallback(typeof(lua_CSFunction))]
+        private static int _g_get_debugRaycast(IntPtr L)
+        {
+            int result;
+            try
+            {
+                LuaAPI.lua_pushboolean(L, NGUIDebug.debugRaycast);
+            }
+            catch (Exception e)
+            {
+                result = LuaAPI.luaL_error(L, "c# exception:" + e);
+                return result;
+            }
+            result = 1;
+            return result;
+        }
+
+        [MonoPInvokeCallback(typeof(lua_CSFunction))]
+        private static int _s_set_debugRaycast(IntPtr L)
+        {
+            int result;
+            try
+            {
+                // Follows Lua truthiness: only nil and false clear the flag, and any other value
+                // sets it.
+                NGUIDebug.debugRaycast = LuaAPI.lua_toboolean(L, 1);
+            }
+            catch (Exception e)
+            {
+                result = LuaAPI.luaL_error(L, "c# exception:" + e);
+                return result;
+            }
+            result = 0;
+            return result;
+        }
+    }
+}
