@@ -45,7 +45,7 @@ public class Converter
     public static float GetBigEndian(float value)
     {
         if (BitConverter.IsLittleEndian)
-            return swapByteOrder((int)value);
+            return BitConverter.Int32BitsToSingle(swapByteOrder(BitConverter.SingleToInt32Bits(value)));
         return value;
     }
 
