@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Net.Sockets;
+using System.Threading.Tasks;
 
 /// <summary>
 /// A TCP client that frames each message as a 4-byte big-endian length followed by its bytes.
@@ -69,10 +70,11 @@ public class SocketClient
         curStatus = Status.Connecting;
         socket = new Socket(SocketType.Stream, ProtocolType.Tcp);
         socket.NoDelay = true;
-        ConnectAndReceive(socket, host, port);
+        // Not awaited: the connection runs on socket threads from here on.
+        Task connecting = ConnectAndReceive(socket, host, port);
     }
 
-    private async void ConnectAndReceive(Socket s, string host, int port)
+    private async Task ConnectAndReceive(Socket s, string host, int port)
     {
         try
         {
@@ -166,7 +168,18 @@ public class SocketClient
             curStatus = status;
         }
         if (socket != null)
+        {
+            // Shutdown first, so the peer sees an orderly end rather than a reset.
+            try
+            {
+                if (socket.Connected)
+                    socket.Shutdown(SocketShutdown.Both);
+            }
+            catch (SocketException)
+            {
+            }
             socket.Close();
+        }
         if (status == Status.Closed)
         {
             if (OnClose != null)
