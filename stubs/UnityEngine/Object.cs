@@ -254,7 +254,7 @@ namespace UnityEngine
             {
                 foreach (var field in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    if (field.IsNotSerialized || field.IsInitOnly || !(field.IsPublic || field.IsDefined(typeof(SerializeField), false)))
+                    if ((field.Attributes & FieldAttributes.NotSerialized) != 0 || field.IsInitOnly || !(field.IsPublic || field.IsDefined(typeof(SerializeField), false)))
                     {
                         continue;
                     }
