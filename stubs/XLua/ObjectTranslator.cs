@@ -2,6 +2,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
@@ -23,6 +24,8 @@ namespace XLua
         private static readonly Dictionary<LuaDLL.lua_CSFunction, int> csFunctionIds = new Dictionary<LuaDLL.lua_CSFunction, int>();
 
         private static readonly Dictionary<string, Type> typesByName = new Dictionary<string, Type>();
+
+        private static readonly HashSet<string> expandedAssemblies = new HashSet<string>();
 
         internal readonly LuaEnv luaEnv;
 
@@ -1122,17 +1125,51 @@ return {
                 {
                     return type;
                 }
-                foreach (Assembly assembly in AppDomain.CurrentDomain.GetAssemblies())
+                // An assembly is loaded only when code first needs it, so the assemblies that the
+                // loaded ones reference are loaded too before a name is given up.
+                for (bool loadedMore = true; loadedMore; loadedMore = LoadReferencedAssemblies())
                 {
-                    type = assembly.GetType(name, false);
-                    if (type != null && type.IsPublic)
+                    foreach (Assembly assembly in AppDomain.CurrentDomain.GetAssemblies())
                     {
-                        typesByName[name] = type;
-                        return type;
+                        type = assembly.GetType(name, false);
+                        if (type != null && type.IsPublic)
+                        {
+                            typesByName[name] = type;
+                            return type;
+                        }
                     }
                 }
                 return null;
             }
+        }
+
+        private static bool LoadReferencedAssemblies()
+        {
+            bool loadedMore = false;
+            foreach (Assembly assembly in AppDomain.CurrentDomain.GetAssemblies())
+            {
+                if (assembly.IsDynamic || !expandedAssemblies.Add(assembly.FullName))
+                {
+                    continue;
+                }
+                foreach (AssemblyName reference in assembly.GetReferencedAssemblies())
+                {
+                    if (AppDomain.CurrentDomain.GetAssemblies().Any(a => AssemblyName.ReferenceMatchesDefinition(reference, a.GetName())))
+                    {
+                        continue;
+                    }
+                    try
+                    {
+                        Assembly.Load(reference);
+                        loadedMore = true;
+                    }
+                    catch (Exception)
+                    {
+                        // A reference that cannot be loaded holds no type Lua can reach.
+                    }
+                }
+            }
+            return loadedMore;
         }
 
         #endregion
