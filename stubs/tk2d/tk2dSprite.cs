@@ -163,10 +163,9 @@ public class tk2dClippedSprite : tk2dBaseSprite
     {
         base.Build();
         Bounds full = GetBounds();
-        var clipped = new Bounds();
-        clipped.SetMinMax(
-            full.min + Vector3.Scale(full.size, new Vector3(_clipBottomLeft.x, _clipBottomLeft.y, 0)),
-            full.min + Vector3.Scale(full.size, new Vector3(_clipTopRight.x, _clipTopRight.y, 1)));
+        Vector3 min = full.min + Vector3.Scale(full.size, new Vector3(_clipBottomLeft.x, _clipBottomLeft.y, 0));
+        Vector3 max = full.min + Vector3.Scale(full.size, new Vector3(_clipTopRight.x, _clipTopRight.y, 1));
+        var clipped = new Bounds((min + max) * 0.5f, max - min);
         SetBounds(clipped);
         if (CreateBoxCollider && gameObject != null)
         {
