@@ -161,7 +161,7 @@ namespace DG.Tweening
             Quaternion from = Quaternion.identity;
             Quaternion to = Quaternion.Euler(endValue);
             return DOTween.Add(new Tweener(target, duration, () => from = target.rotation,
-                t => target.rotation = Quaternion.SlerpUnclamped(from, to, t)));
+                t => target.rotation = Quaternion.Slerp(from, to, t)));
         }
 
         public static Tweener DOLocalMoveZ(this Transform target, float endValue, float duration)
