@@ -208,6 +208,6 @@ public class PoolTests
         Assert.Equal(2, pool.totalCount);
         FrameDriver.Step(0.6f);
         Assert.Equal(1, pool.totalCount);
-        Assert.Equal(1, spawned.FindAll(t => t != null).Count);
+        Assert.Single(spawned.FindAll(t => t != null));
     }
 }
