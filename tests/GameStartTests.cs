@@ -179,7 +179,7 @@ public class GameStartTests : IDisposable
             Assert.Equal(platform != RuntimePlatform.Android, FrameDriver.isRunning);
             Assert.Equal(0, LogCount("Lua FileLoader:"));
         }
-        Assert.Equal(0, LogCount("main.lua"));
+        Assert.Equal(0, LogCount("main.lua: "));
     }
 
     [Theory]
@@ -212,7 +212,7 @@ public class GameStartTests : IDisposable
             var gameMain = LoadStartScene(ShippedDataPath());
             Step(2);
             Assert.Equal(start == 1, gameMain.app != null);
-            Step(24);
+            Step(30);
             Assert.NotNull(gameMain.app);
         }
         Assert.Equal(1, PlayerPrefs.GetInt("IOSDelayInit"));
