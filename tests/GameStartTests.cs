@@ -201,6 +201,34 @@ public class GameStartTests : IDisposable
         Assert.Equal(withMain ? 0 : 1, LogCount("Lua FileLoader:"));
     }
 
+    [Theory]
+    [InlineData("shipped")]
+    [InlineData("bad signature")]
+    [InlineData("no key")]
+    public void EncryptedModeRunsOnlyMainSignedForTheKey(string files)
+    {
+        KResourceModule.IsEncryptLua = true;
+        string dataPath = ShippedDataPath();
+        if (files != "shipped")
+        {
+            byte[] signedMain = File.ReadAllBytes(Path.Combine(dataPath, "BundleResources", "LuaCode", "main.lua.bytes"));
+            var copy = new Dictionary<string, byte[]> { { "LuaCode/main.lua.bytes", signedMain } };
+            if (files == "bad signature")
+            {
+                signedMain[signedMain.Length - 2] ^= 1;
+                copy["key_ras.pub.txt"] = File.ReadAllBytes(Path.Combine(dataPath, "BundleResources", "key_ras.pub.txt"));
+            }
+            dataPath = NewDataPath(copy);
+        }
+        var gameMain = LoadStartScene(dataPath);
+        Step(10);
+        FrameDriver.SendFocus(true);
+        Assert.Equal(files == "shipped" ? 1 : 0, LogCount("main.lua: the game's Lua has started"));
+        Assert.Equal(files == "shipped" ? 1 : 0, LogCount("main.lua: onApplicationFocus true"));
+        Assert.Equal(files == "bad signature" ? 1 : 0, LogCount("invalid signature"));
+        Assert.Equal(files == "no key" ? 1 : 0, LogCount("key_ras.pub load failed!"));
+    }
+
     [Fact]
     public void FirstStartOnIPhoneWaitsOnce()
     {
