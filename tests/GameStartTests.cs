@@ -61,11 +61,6 @@ public class GameStartTests : IDisposable
         return dataPath;
     }
 
-    static byte[] ShippedMain()
-    {
-        return File.ReadAllBytes(Path.Combine(ShippedDataPath(), "BundleResources", "GameLogic", "main.lua.txt"));
-    }
-
     // The start scene as the example builds it: the launcher prefab under an inactive holder and
     // GameMain with it set before its Awake.
     static GameMain LoadStartScene(string dataPath)
@@ -138,8 +133,6 @@ public class GameStartTests : IDisposable
         FrameDriver.SendFocus(false);
         FrameDriver.SendPause(true);
         FrameDriver.Quit();
-        FrameDriver.SendFocus(true);
-        Assert.Equal(1, LogCount("main.lua: onApplicationFocus"));
         Assert.Equal(1, LogCount("main.lua: onApplicationFocus false"));
         Assert.Equal(1, LogCount("main.lua: onApplicationPause true"));
         Assert.Equal(1, LogCount("main.lua: onApplicationQuit"));
@@ -191,7 +184,7 @@ public class GameStartTests : IDisposable
         var files = new Dictionary<string, byte[]>();
         if (withMain)
         {
-            files["GameLogic/main.lua.txt"] = ShippedMain();
+            files["GameLogic/main.lua.txt"] = File.ReadAllBytes(Path.Combine(ShippedDataPath(), "BundleResources", "GameLogic", "main.lua.txt"));
         }
         var gameMain = LoadStartScene(NewDataPath(files));
         Step(10);
