@@ -5,24 +5,29 @@ namespace Umeng
 {
     public class Analytics
     {
-        // Stand-in only: the app starts in the foreground with its session running.
-        public static bool isSessionActive { get; private set; } = true;
-        public static bool isProcessKilled { get; private set; }
+        // Stand-in only: where the session stands; the app starts in the foreground.
+        public enum SessionState
+        {
+            Running,
+            Paused,
+            Ended,
+        }
+
+        public static SessionState session { get; private set; }
 
         public static void onResume()
         {
-            isSessionActive = true;
+            session = SessionState.Running;
         }
 
         public static void onPause()
         {
-            isSessionActive = false;
+            session = SessionState.Paused;
         }
 
         public static void onKillProcess()
         {
-            isSessionActive = false;
-            isProcessKilled = true;
+            session = SessionState.Ended;
         }
     }
 
