@@ -87,6 +87,7 @@ namespace XLua
             int top = lua.GetTop();
             try
             {
+                ObjectTranslator.EnsureStack(L, args.Length + 4);
                 int errorHandler = luaEnv.PushErrorHandler();
                 PushSelf(L);
                 foreach (object arg in args)

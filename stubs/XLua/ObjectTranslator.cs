@@ -112,7 +112,7 @@ namespace XLua
         /// </summary>
         internal void PushCSFunction(IntPtr L, LuaDLL.lua_CSFunction function)
         {
-            KLua lua = KLua.FromIntPtr(L);
+            KLua lua = EnsureStack(L, 4);
             lua.RawGetInteger(LuaRegistry.Index, wrapRef);
             PushRawCSFunction(L, function);
             Call(lua, 1, 1);
@@ -129,6 +129,20 @@ namespace XLua
                 lua.Pop(1);
                 throw new LuaException(message);
             }
+        }
+
+        /// <summary>
+        /// Makes room for n more values: the Lua API does not check, and building a type's tables
+        /// nests (base types first).
+        /// </summary>
+        internal static KLua EnsureStack(IntPtr L, int n)
+        {
+            KLua lua = KLua.FromIntPtr(L);
+            if (!lua.CheckStack(n))
+            {
+                throw new LuaException("Lua stack overflow");
+            }
+            return lua;
         }
 
         #endregion
@@ -352,7 +366,7 @@ return {
 
         private void PushObject(IntPtr L, object obj)
         {
-            KLua lua = KLua.FromIntPtr(L);
+            KLua lua = EnsureStack(L, 8);
             Type type = obj.GetType();
             bool cached = !type.IsValueType || type.IsEnum;
             int id;
@@ -389,7 +403,7 @@ return {
 
         public void Push(IntPtr L, object o)
         {
-            KLua lua = KLua.FromIntPtr(L);
+            KLua lua = EnsureStack(L, 2);
             switch (o)
             {
                 case null:
@@ -524,7 +538,7 @@ return {
 
         public object GetObject(IntPtr L, int index, Type type)
         {
-            KLua lua = KLua.FromIntPtr(L);
+            KLua lua = EnsureStack(L, 4);
             index = lua.AbsIndex(index);
             if (type.IsByRef)
             {
@@ -955,7 +969,7 @@ return {
 
         private int BuildReflectionMeta(IntPtr L, Type type)
         {
-            KLua lua = KLua.FromIntPtr(L);
+            KLua lua = EnsureStack(L, 12);
             for (int i = 0; i < 4; i++)
             {
                 lua.NewTable();
@@ -976,7 +990,7 @@ return {
         /// </summary>
         internal int FinishObjectMeta(IntPtr L, Type type, Type baseType, bool reflected)
         {
-            KLua lua = KLua.FromIntPtr(L);
+            KLua lua = EnsureStack(L, 12);
             int setters = lua.GetTop();
             int meta = setters - 3;
             lua.RawGetInteger(LuaRegistry.Index, objMetaRef);
@@ -1076,7 +1090,7 @@ return {
 
         private int BuildReflectionClass(IntPtr L, Type type)
         {
-            KLua lua = KLua.FromIntPtr(L);
+            KLua lua = EnsureStack(L, 10);
             for (int i = 0; i < 4; i++)
             {
                 lua.NewTable();
@@ -1098,7 +1112,7 @@ return {
         /// </summary>
         internal int FinishClass(IntPtr L, Type type)
         {
-            KLua lua = KLua.FromIntPtr(L);
+            KLua lua = EnsureStack(L, 10);
             int top = lua.GetTop();
             int cls = top - 3;
             lua.RawGetInteger(LuaRegistry.Index, classMetaRef);

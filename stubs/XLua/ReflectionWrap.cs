@@ -277,6 +277,7 @@ namespace XLua
             ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
             KLua lua = KLua.FromIntPtr(L);
             int top = lua.GetTop();
+            ObjectTranslator.EnsureStack(L, candidates.Length == 0 ? 2 : 2 + candidates.Max(c => c.GetParameters().Length));
             // A method on an object has self at 1; a constructor has the class table at 1.
             int first = isStatic ? 1 : 2;
             object target = isStatic || isConstructor ? null : Self(translator, L, type);

@@ -27,7 +27,7 @@ namespace XLua
         public static void BeginObjectRegister(Type type, IntPtr L, ObjectTranslator translator, int meta_count, int method_count, int getter_count,
             int setter_count, int type_id = -1)
         {
-            KLua lua = KLua.FromIntPtr(L);
+            KLua lua = ObjectTranslator.EnsureStack(L, 8);
             lua.CreateTable(0, meta_count + 4);
             lua.CreateTable(0, method_count);
             lua.CreateTable(0, getter_count);
@@ -50,7 +50,7 @@ namespace XLua
         public static void BeginClassRegister(Type type, IntPtr L, LuaDLL.lua_CSFunction creator, int class_field_count,
             int static_getter_count, int static_setter_count)
         {
-            KLua lua = KLua.FromIntPtr(L);
+            KLua lua = ObjectTranslator.EnsureStack(L, 8);
             lua.CreateTable(0, class_field_count);
             lua.CreateTable(0, 4);
             lua.CreateTable(0, static_getter_count);
