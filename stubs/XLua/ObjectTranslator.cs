@@ -1035,12 +1035,13 @@ return {
                 }
                 foreach (KeyValuePair<string, string> op in ReflectionWrap.Operators)
                 {
-                    if (type.GetMethod(op.Value, BindingFlags.Public | BindingFlags.Static) != null)
+                    if (type.GetMethods(BindingFlags.Public | BindingFlags.Static).Any(m => m.Name == op.Value))
                     {
                         SetMetaFunction(lua, meta, op.Key, ReflectionWrap.MethodFunction(type, op.Value, true));
                     }
                 }
             }
+            // The marker as a key tells the metatables of C# objects from others (see GetObjectId).
             lua.PushLightUserData(LuaDLL.Lua.ErrorMarker);
             lua.PushBoolean(true);
             lua.RawSet(meta);
