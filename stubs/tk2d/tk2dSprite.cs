@@ -18,13 +18,11 @@ public abstract class tk2dBaseSprite : MonoBehaviour
     public tk2dSpriteCollectionData Collection
     {
         get { return collection; }
-        set { collection = value; Build(); }
     }
 
     public int spriteId
     {
         get { return _spriteId; }
-        set { _spriteId = value; Build(); }
     }
 
     public Vector3 scale
