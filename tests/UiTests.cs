@@ -1,5 +1,8 @@
+using DG.Tweening;
+using DG.Tweening.Plugins.Options;
 using Lean.Touch;
 using UnityEngine;
+using XLua;
 using Xunit;
 
 public class UiTests
@@ -243,5 +246,92 @@ public class UiTests
         Assert.Equal(1, calls);
         Assert.Same(button, seen);
         Assert.Null(UIButton.current);
+    }
+    // Runs a chunk with the given globals set and returns what it returns.
+    static object[] RunLua(string chunk, params object[] globals)
+    {
+        using (var env = new LuaEnv())
+        {
+            for (int i = 0; i < globals.Length; i += 2)
+            {
+                env.Global.Set((string)globals[i], globals[i + 1]);
+            }
+            return env.DoString(chunk);
+        }
+    }
+
+    [Fact]
+    public void LuaSetsAndReadsDOTweenOptions()
+    {
+        var result = RunLua(@"
+            local Options = CS.DG.Tweening.Plugins.Options
+            local Axis = CS.DG.Tweening.AxisConstraint
+            local v = Options.VectorOptions()
+            v.axisConstraint = Axis.Y
+            v.snapping = true
+            local a = Options.Vector3ArrayOptions()
+            a.axisConstraint = Axis.Z
+            a.snapping = 0
+            local u = Options.UintOptions()
+            u.isNegativeChangeValue = true
+            local r = Options.RectOptions()
+            r.snapping = true
+            local errors = ''
+            for _, name in ipairs({'QuaternionOptions', 'RectOptions', 'UintOptions', 'Vector3ArrayOptions', 'VectorOptions'}) do
+                local ok, err = pcall(Options[name], 1)
+                errors = errors .. err .. '\n'
+            end
+            return v, a, u, r, Options.QuaternionOptions(), v.axisConstraint == Axis.Y, a.snapping, errors");
+        var v = (VectorOptions)result[0];
+        var a = (Vector3ArrayOptions)result[1];
+        Assert.Equal(AxisConstraint.Y, v.axisConstraint);
+        Assert.True(v.snapping);
+        Assert.Equal(AxisConstraint.Z, a.axisConstraint);
+        Assert.True(a.snapping);
+        Assert.True(((UintOptions)result[2]).isNegativeChangeValue);
+        Assert.True(((RectOptions)result[3]).snapping);
+        Assert.IsType<QuaternionOptions>(result[4]);
+        Assert.Equal(new object[] { true, true }, result[5..7]);
+        foreach (var name in new[] { "QuaternionOptions", "RectOptions", "UintOptions", "Vector3ArrayOptions", "VectorOptions" })
+        {
+            Assert.Contains("invalid arguments to DG.Tweening.Plugins.Options." + name + " constructor!", (string)result[7]);
+        }
+    }
+
+    [Fact]
+    public void LuaReachesDOTweenNGUIExtButCannotBuildOne()
+    {
+        var result = RunLua(@"
+            local ext = CS.DG.Tweening.DOTweenNGUIExt
+            local ok, err = pcall(ext)
+            return ext.UnderlyingSystemType, ok, err");
+        Assert.Equal(typeof(DOTweenNGUIExt), result[0]);
+        Assert.Equal(false, result[1]);
+        Assert.StartsWith("DG.Tweening.DOTweenNGUIExt does not have a constructor!", (string)result[2]);
+    }
+
+    [Fact]
+    public void LuaLogsThroughNGUIDebug()
+    {
+        FrameDriver.Reset();
+        NGUIDebug.debugRaycast = false;
+        var result = RunLua(@"
+            local D = CS.NGUIDebug
+            D.Clear()
+            D.Log('a', 1, true)
+            D.Log('line')
+            D.CreateInstance()
+            local made = CS.UnityEngine.GameObject.Find('_NGUI Debug') ~= nil
+            D.debugRaycast = 1
+            D.DrawBounds(bounds)
+            local ok, err = pcall(D, 1)
+            return made, D.debugRaycast, D(), err",
+            "bounds", new Bounds(new Vector3(1, 2, 3), Vector3.one));
+        Assert.Equal(new[] { "a, 1, True", "line" }, NGUIDebug.lines);
+        Assert.Equal(new object[] { true, true }, result[0..2]);
+        Assert.IsType<NGUIDebug>(result[2]);
+        Assert.StartsWith("invalid arguments to NGUIDebug constructor!", (string)result[3]);
+        Assert.Equal(new Vector3(1, 2, 3), NGUIDebug.lastBounds.center);
+        NGUIDebug.debugRaycast = false;
     }
 }
