@@ -62,8 +62,7 @@ namespace DG.Tweening
                     continue;
                 }
                 // Safe mode: a tween whose target was destroyed is killed quietly.
-                var obj = t.target as Object;
-                if (t.target is Object && obj == null)
+                if (t.target is Object obj && obj == null)
                 {
                     t.active = false;
                     tweens.Remove(t);
