@@ -172,6 +172,8 @@ namespace XLua
             gcRef = FunctionRef(L, GcMeta);
             toStringRef = FunctionRef(L, ToStringMeta);
             eqRef = FunctionRef(L, EqMeta);
+            PushCSFunction(L, CastFunction);
+            lua.SetGlobal("cast");
         }
 
         private static int FieldRef(KLua lua, string name)
