@@ -6,6 +6,8 @@ using quicksdk;
 using UnityEngine;
 using UnityEngine.Analytics;
 using UnityEngine.Purchasing;
+using UnityEngine.Purchasing.Security;
+using XLua;
 using Xunit;
 
 public class ServicesTests : IDisposable
@@ -151,5 +153,102 @@ public class ServicesTests : IDisposable
 
         GameAnalytics.enabled = false;
         Assert.Equal(AnalyticsResult.AnalyticsDisabled, GameAnalytics.CustomEvent("win", data));
+    }
+
+    // Runs a chunk with the given globals set and returns what it returns.
+    static object[] RunLua(string chunk, params object[] globals)
+    {
+        using (var env = new LuaEnv())
+        {
+            for (int i = 0; i < globals.Length; i += 2)
+            {
+                env.Global.Set((string)globals[i], globals[i + 1]);
+            }
+            return env.DoString("local P = CS.UnityEngine.Purchasing\n" + chunk);
+        }
+    }
+
+    [Fact]
+    public void LuaConfiguresTheStoreAndInitializesAListener()
+    {
+        var result = RunLua(@"
+            local builder = P.ConfigurationBuilder.Instance(P.StandardPurchasingModule.Instance())
+            local ids = P.IDs()
+            ids:Add('gold.fake', 'fake', 'GooglePlay')
+            builder:AddProduct('gold', P.ProductType.Consumable, ids):AddProduct('vip', P.ProductType.Subscription)
+            builder.useCloudCatalog = true
+            local _, addError = pcall(builder.AddProduct, builder, 'x')
+            local _, idsError = pcall(P.IDs, 1)
+            cast(listener, typeof(P.IStoreListener))
+            P.UnityPurchasing.Initialize(listener, builder)
+            listener:OnInitializeFailed(P.InitializationFailureReason.AppNotKnown)
+            return builder.products.Count, builder.useCloudCatalog, addError, idsError",
+            "listener", IAPManager.Instance);
+        Assert.Equal(new object[] { 2L, true }, result[0..2]);
+        Assert.StartsWith("invalid arguments to UnityEngine.Purchasing.ConfigurationBuilder.AddProduct!", (string)result[2]);
+        Assert.StartsWith("invalid arguments to UnityEngine.Purchasing.IDs constructor!", (string)result[3]);
+        Assert.Equal("gold.fake", IAPManager.Instance.StoreController.products.WithID("gold").definition.storeSpecificId);
+        Assert.Contains("Is your App correctly uploaded on the relevant publisher console?", logs);
+    }
+
+    [Fact]
+    public void LuaBuysThroughTheStoreController()
+    {
+        var iap = IAPManager.Instance;
+        iap.Setup(Products);
+        var product = iap.StoreController.products.WithID("gold");
+        var failedArgs = new PurchaseFailedEventArgs(product, PurchaseFailureReason.UserCancelled, "cancelled");
+        var result = RunLua(@"
+            cast(c, typeof(P.IStoreController))
+            cast(apple, typeof(P.IAppleExtensions))
+            local gold = c.products:WithID('gold')
+            local calls = {}
+            iap.onPurchaseFailed = function(p, r) calls[#calls + 1] = p.definition.id .. ' ' .. tostring(r) end
+            c:InitiatePurchase(gold)
+            local _, buyError = pcall(c.InitiatePurchase, c, 1)
+            apple:RegisterPurchaseDeferredListener(function(p) calls[#calls + 1] = 'deferred ' .. p.definition.id end)
+            apple:RestoreTransactions(function(ok) calls[#calls + 1] = 'restored ' .. tostring(ok) end)
+            apple:RefreshAppReceipt(function(r) end, function() calls[#calls + 1] = 'no receipt' end)
+            apple.simulateAskToBuy = true
+            c:InitiatePurchase('vip', 'payload')
+            apple.simulateAskToBuy = false
+            return table.concat(calls, ', '), buyError, gold:Equals(c.products:WithID('gold')), gold.hasReceipt,
+                failed.purchasedProduct == gold, failed.reason == P.PurchaseFailureReason.UserCancelled, failed.message,
+                typeof(P.IStoreExtension):IsAssignableFrom(typeof(P.IAppleExtensions)), typeof(P.IExtensionProvider):IsInstanceOfType(c)",
+            "iap", iap, "c", iap.StoreController, "apple", iap.AppleExtensions, "failed", failedArgs);
+        Assert.Equal("gold PaymentDeclined, restored true, no receipt, deferred vip", result[0]);
+        Assert.StartsWith("invalid arguments to UnityEngine.Purchasing.IStoreController.InitiatePurchase!", (string)result[1]);
+        Assert.Equal(new object[] { true, false, true, true, "cancelled", true, true }, result[2..]);
+
+        StandardPurchasingModule.PaymentsAccepted = true;
+        result = RunLua(@"
+            cast(c, typeof(P.IStoreController))
+            iap.onProcessPurchase = function(e) bought = e.purchasedProduct return P.PurchaseProcessingResult.Pending end
+            c:InitiatePurchase('vip')
+            c:ConfirmPendingPurchase(bought)
+            return bought.definition.id, bought.hasReceipt, bought.transactionID == nil, bought.receipt",
+            "iap", iap, "c", iap.StoreController);
+        Assert.Equal(new object[] { "vip", true, false }, result[0..3]);
+        Assert.Contains("\"TransactionID\"", (string)result[3]);
+        var again = 0;
+        iap.Setup(Products, e => { again++; return PurchaseProcessingResult.Complete; });
+        Assert.Equal(0, again);
+    }
+
+    [Fact]
+    public void LuaReadsReceiptsAndValidationRefusesThem()
+    {
+        var result = RunLua(@"
+            local S = P.Security
+            local receipt = S.AppleInAppPurchaseReceipt()
+            local validator = S.CrossPlatformValidator('google key', 'apple root', 'com.example')
+            local ok, validateError = pcall(validator.Validate, validator, '{}')
+            local _, validatorError = pcall(S.CrossPlatformValidator, 'google key', 'apple root')
+            local _, receiptError = pcall(S.AppleInAppPurchaseReceipt, 1)
+            return receipt.quantity, receipt.productID, receipt.purchaseDate, ok, validateError, validatorError, receiptError");
+        Assert.Equal(new object[] { 0L, null, default(DateTime), false }, result[0..4]);
+        Assert.Contains(typeof(InvalidReceiptDataException).FullName, (string)result[4]);
+        Assert.StartsWith("invalid arguments to UnityEngine.Purchasing.Security.CrossPlatformValidator constructor!", (string)result[5]);
+        Assert.StartsWith("invalid arguments to UnityEngine.Purchasing.Security.AppleInAppPurchaseReceipt constructor!", (string)result[6]);
     }
 }

@@ -30,12 +30,12 @@ namespace UnityEngine.Purchasing
     }
 
     /// <summary>
-    /// The store, its controller and its Apple extension in one. A purchase is declined unless
-    /// StandardPurchasingModule.PaymentsAccepted is set; with simulateAskToBuy it is deferred.
-    /// Paid purchases the listener leaves Pending are kept and delivered again on the next
-    /// Initialize until confirmed.
+    /// The store: its controller and extension provider. A purchase is declined unless
+    /// StandardPurchasingModule.PaymentsAccepted is set; with the Apple extension's
+    /// simulateAskToBuy it is deferred. Paid purchases the listener leaves Pending are kept and
+    /// delivered again on the next Initialize until confirmed.
     /// </summary>
-    class StandInStore : IStoreController, IExtensionProvider, IAppleExtensions
+    class StandInStore : IStoreController, IExtensionProvider
     {
         public const string Name = "fake";
 
@@ -44,7 +44,7 @@ namespace UnityEngine.Purchasing
         static int lastTransaction;
 
         readonly IStoreListener listener;
-        Action<Product> deferredListener;
+        readonly StandInAppleExtensions apple = new StandInAppleExtensions();
 
         public StandInStore(IStoreListener listener)
         {
@@ -53,8 +53,6 @@ namespace UnityEngine.Purchasing
         }
 
         public ProductCollection products { get; private set; }
-        public bool simulateAskToBuy { get; set; }
-        public string applicationUsername { get; private set; }
 
         public void Add(IEnumerable<ProductDefinition> definitions)
         {
@@ -101,9 +99,9 @@ namespace UnityEngine.Purchasing
             {
                 listener.OnPurchaseFailed(product, PurchaseFailureReason.ProductUnavailable);
             }
-            else if (simulateAskToBuy)
+            else if (apple.simulateAskToBuy)
             {
-                if (deferredListener != null) deferredListener(product);
+                if (apple.deferredListener != null) apple.deferredListener(product);
             }
             else if (StandardPurchasingModule.PaymentsAccepted)
             {
@@ -151,8 +149,16 @@ namespace UnityEngine.Purchasing
 
         public T GetExtension<T>() where T : IStoreExtension
         {
-            return this is T ? (T)(object)this : default(T);
+            return apple is T ? (T)(object)apple : default(T);
         }
+    }
+
+    class StandInAppleExtensions : IAppleExtensions
+    {
+        public Action<Product> deferredListener;
+
+        public bool simulateAskToBuy { get; set; }
+        public string applicationUsername { get; private set; }
 
         public void RefreshAppReceipt(Action<string> successCallback, Action errorCallback)
         {
