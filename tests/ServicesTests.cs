@@ -26,7 +26,6 @@ public class ServicesTests : IDisposable
     {
         Application.logMessageReceived -= OnLog;
         StandardPurchasingModule.PaymentsAccepted = false;
-        QuickSDK.PaymentsAccepted = false;
         GameAnalytics.enabled = true;
     }
 
