@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Globalization;
 using UnityEngine;
+using XLua;
 using Xunit;
 
 // CSTimer's cooldowns and timers, advanced by engine frames.
@@ -125,5 +126,30 @@ public class TimerTests
         Frames(8);
         Assert.Empty(calls);
         Assert.NotSame(timer, CSTimer.Instance);
+    }
+
+    [Fact]
+    public void LuaRunsCooldownsAndTimersThroughTheWrapper()
+    {
+        using (LuaEnv env = new LuaEnv())
+        {
+            object[] result = env.DoString(@"
+                log = {}
+                local timer = CS.CSTimer.Instance
+                timer:SetupCoolDown('cd', 1.25, function(n, remain) log[#log + 1] = n .. ' ' .. remain end,
+                    function(n) log[#log + 1] = n .. ' finish' end, 0.5)
+                timer:SetupTimer('t', function(n) log[#log + 1] = n end, 0.5, true)
+                local _, err = pcall(timer.SetupTimer, timer, 't', 'not a function')
+                local other = CS.CSTimer()
+                other:Dispose()
+                return timer:IsCdExist('cd'), timer:GetRemainTime('cd'), timer:PauseCd('none'), timer.CdTasks.Count, other ~= timer, err");
+            Assert.Equal(new object[] { true, 1.25, false, 1L, true }, result[..5]);
+            Assert.StartsWith("invalid arguments to CSTimer.SetupTimer!", (string)result[5]);
+
+            Frames(6);
+            env.DoString("CS.CSTimer.Instance:CancelTimer('t')");
+            Frames(4);
+            Assert.Equal("cd 0.75,t,cd 0.25,t,cd finish,t", env.DoString("return table.concat(log, ',')")[0]);
+        }
     }
 }
