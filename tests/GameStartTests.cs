@@ -21,6 +21,10 @@ public class GameStartTests : IDisposable
     public void Dispose()
     {
         Application.logMessageReceived -= OnLog;
+        if (Application.dataPath.Contains("gamestart-") && Directory.Exists(Application.dataPath))
+        {
+            Directory.Delete(Application.dataPath, true);
+        }
     }
 
     void OnLog(string text, string stackTrace, LogType type)

@@ -6,8 +6,16 @@ using PathologicalGames;
 using UnityEngine;
 using Xunit;
 
-public class PoolTests
+public class PoolTests : IDisposable
 {
+    public void Dispose()
+    {
+        if (Application.dataPath.Contains("pooltests-") && Directory.Exists(Application.dataPath))
+        {
+            Directory.Delete(Application.dataPath, true);
+        }
+    }
+
     const string LoginPath = "UI/Prefabs/Login.prefab";
 
     // A fresh scene and a bundle folder holding the placeholder prefabs UI/Prefabs/Login and
