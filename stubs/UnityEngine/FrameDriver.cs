@@ -402,10 +402,6 @@ namespace UnityEngine
         public bool isDone { get; protected set; }
 
         public float progress { get; protected set; }
-
-        public int priority { get; set; }
-
-        public bool allowSceneActivation { get; set; } = true;
     }
 
     public class ResourceRequest : AsyncOperation
@@ -430,8 +426,6 @@ namespace UnityEngine
         public static int frameCount { get; private set; }
 
         public static float timeScale { get; set; } = 1f;
-
-        public static float fixedDeltaTime { get; set; } = 0.02f;
 
         internal static void Advance(float delta)
         {

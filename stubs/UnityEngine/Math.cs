@@ -12,10 +12,6 @@ namespace UnityEngine
 
         public const float Rad2Deg = 180f / PI;
 
-        public const float Infinity = float.PositiveInfinity;
-
-        public const float NegativeInfinity = float.NegativeInfinity;
-
         public static readonly float Epsilon = float.Epsilon;
 
         public static float Clamp(float value, float min, float max)
@@ -55,17 +51,6 @@ namespace UnityEngine
         public static float Repeat(float t, float length)
         {
             return Clamp(t - (float)Math.Floor(t / length) * length, 0f, length);
-        }
-
-        public static float DeltaAngle(float current, float target)
-        {
-            float delta = Repeat(target - current, 360f);
-            return delta > 180f ? delta - 360f : delta;
-        }
-
-        public static bool Approximately(float a, float b)
-        {
-            return Math.Abs(b - a) < Math.Max(1E-06f * Math.Max(Math.Abs(a), Math.Abs(b)), float.Epsilon * 8f);
         }
 
         public static float Abs(float f)
@@ -133,29 +118,9 @@ namespace UnityEngine
             return (float)Math.Floor(f);
         }
 
-        public static float Ceil(float f)
-        {
-            return (float)Math.Ceiling(f);
-        }
-
         public static float Round(float f)
         {
             return (float)Math.Round(f);
-        }
-
-        public static int FloorToInt(float f)
-        {
-            return (int)Math.Floor(f);
-        }
-
-        public static int CeilToInt(float f)
-        {
-            return (int)Math.Ceiling(f);
-        }
-
-        public static int RoundToInt(float f)
-        {
-            return (int)Math.Round(f);
         }
     }
 
@@ -501,11 +466,6 @@ namespace UnityEngine
             return angle < 0f ? angle + 360f : angle;
         }
 
-        public static Quaternion AngleAxis(float angle, Vector3 axis)
-        {
-            return new Quaternion(N.Quaternion.CreateFromAxisAngle(N.Vector3.Normalize(axis.ToNumerics()), angle * Mathf.Deg2Rad));
-        }
-
         public static Quaternion LookRotation(Vector3 forward)
         {
             return LookRotation(forward, Vector3.up);
@@ -618,34 +578,9 @@ namespace UnityEngine
             get { return new Color(1f, 1f, 1f, 1f); }
         }
 
-        public static Color black
-        {
-            get { return new Color(0f, 0f, 0f, 1f); }
-        }
-
         public static Color clear
         {
             get { return new Color(0f, 0f, 0f, 0f); }
-        }
-
-        public static Color red
-        {
-            get { return new Color(1f, 0f, 0f, 1f); }
-        }
-
-        public static Color green
-        {
-            get { return new Color(0f, 1f, 0f, 1f); }
-        }
-
-        public static Color blue
-        {
-            get { return new Color(0f, 0f, 1f, 1f); }
-        }
-
-        public static Color yellow
-        {
-            get { return new Color(1f, 0.92f, 0.016f, 1f); }
         }
 
         public static Color operator *(Color a, Color b)

@@ -1019,11 +1019,6 @@ namespace UnityEngine
                 }
             }
         }
-
-        public static void print(object message)
-        {
-            Debug.Log(message);
-        }
     }
 
     public partial class Transform : Component, IEnumerable
@@ -1053,19 +1048,9 @@ namespace UnityEngine
             get { return ReferenceEquals(parentValue, null) ? this : parentValue.root; }
         }
 
-        public int childCount
-        {
-            get { return children.Count; }
-        }
-
         public Transform GetChild(int index)
         {
             return children[index];
-        }
-
-        public int GetSiblingIndex()
-        {
-            return ReferenceEquals(parentValue, null) ? 0 : parentValue.children.IndexOf(this);
         }
 
         public IEnumerator GetEnumerator()
@@ -1198,12 +1183,6 @@ namespace UnityEngine
             set { rotation = Quaternion.Euler(value); }
         }
 
-        public Vector3 localEulerAngles
-        {
-            get { return localRotation.eulerAngles; }
-            set { localRotation = Quaternion.Euler(value); }
-        }
-
         public Vector3 right
         {
             get { return rotation * Vector3.right; }
@@ -1229,11 +1208,6 @@ namespace UnityEngine
             Vector3 local = Quaternion.Inverse(rotation) * (p - position);
             Vector3 scale = lossyScale;
             return new Vector3(Divide(local.x, scale.x), Divide(local.y, scale.y), Divide(local.z, scale.z));
-        }
-
-        public Vector3 TransformDirection(Vector3 direction)
-        {
-            return rotation * direction;
         }
 
         public void Rotate(Vector3 eulers)

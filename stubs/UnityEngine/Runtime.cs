@@ -31,11 +31,6 @@ namespace UnityEngine
 
     public static partial class Debug
     {
-        public static bool isDebugBuild
-        {
-            get { return true; }
-        }
-
         public static void Log(object message)
         {
             Write(LogType.Log, message);
@@ -61,11 +56,6 @@ namespace UnityEngine
             Write(LogType.Warning, message);
         }
 
-        public static void LogWarningFormat(string format, params object[] args)
-        {
-            Write(LogType.Warning, string.Format(format, args));
-        }
-
         public static void LogError(object message)
         {
             Write(LogType.Error, message);
@@ -74,11 +64,6 @@ namespace UnityEngine
         public static void LogError(object message, Object context)
         {
             Write(LogType.Error, message);
-        }
-
-        public static void LogErrorFormat(string format, params object[] args)
-        {
-            Write(LogType.Error, string.Format(format, args));
         }
 
         public static void LogException(Exception exception)
@@ -116,37 +101,6 @@ namespace UnityEngine
             get { return dataPath + "/StreamingAssets"; }
         }
 
-        public static string persistentDataPath
-        {
-            get { return Path.Combine(Path.GetDirectoryName(dataPath), "PersistentData"); }
-        }
-
-        public static string temporaryCachePath
-        {
-            get { return Path.Combine(Path.GetTempPath(), "UnityCache"); }
-        }
-
-        public static bool isPlaying
-        {
-            get { return FrameDriver.isRunning; }
-        }
-
-        public static bool isEditor
-        {
-            get { return platform == RuntimePlatform.WindowsEditor || platform == RuntimePlatform.OSXEditor || platform == RuntimePlatform.LinuxEditor; }
-        }
-
-        public static bool isMobilePlatform
-        {
-            get { return platform == RuntimePlatform.Android || platform == RuntimePlatform.IPhonePlayer; }
-        }
-
-        public static string version { get; set; } = "1.0";
-
-        public static int targetFrameRate { get; set; } = -1;
-
-        public static bool runInBackground { get; set; }
-
         public static void Quit()
         {
             FrameDriver.Quit();
@@ -180,17 +134,6 @@ namespace UnityEngine
             values[key] = value;
         }
 
-        public static float GetFloat(string key, float defaultValue = 0f)
-        {
-            object value;
-            return values.TryGetValue(key, out value) && value is float ? (float)value : defaultValue;
-        }
-
-        public static void SetFloat(string key, float value)
-        {
-            values[key] = value;
-        }
-
         public static string GetString(string key, string defaultValue = "")
         {
             object value;
@@ -216,10 +159,6 @@ namespace UnityEngine
         {
             values.Clear();
         }
-
-        public static void Save()
-        {
-        }
     }
 
     public class PlayerPrefsException : Exception
@@ -240,11 +179,6 @@ namespace UnityEngine
         public static int height { get; private set; } = defaultHeight;
 
         public static bool fullScreen { get; set; } = true;
-
-        public static float dpi
-        {
-            get { return 326f; }
-        }
 
         public static void SetResolution(int width, int height, bool fullscreen)
         {
@@ -267,11 +201,6 @@ namespace UnityEngine
             return axes.TryGetValue(axisName, out value) ? value : 0f;
         }
 
-        public static float GetAxisRaw(string axisName)
-        {
-            return GetAxis(axisName);
-        }
-
         public static void SetAxis(string axisName, float value)
         {
             axes[axisName] = value;
@@ -286,11 +215,6 @@ namespace UnityEngine
     public static class Random
     {
         private static System.Random random = new System.Random();
-
-        public static void InitState(int seed)
-        {
-            random = new System.Random(seed);
-        }
 
         public static int Range(int min, int max)
         {

@@ -15,22 +15,10 @@ namespace UnityEngine
 
     public static class SleepTimeout
     {
-        public const int NeverSleep = -1;
-
-        public const int SystemSetting = -2;
     }
 
     public static class SystemInfo
     {
-        public static string deviceModel
-        {
-            get { return Environment.MachineName; }
-        }
-
-        public static string operatingSystem
-        {
-            get { return Environment.OSVersion.ToString(); }
-        }
     }
 
     public sealed class CrashReport
@@ -43,22 +31,13 @@ namespace UnityEngine
 
     public class Camera : Behaviour
     {
-        public float orthographicSize { get; set; } = 5f;
-
-        public bool orthographic { get; set; }
-
-        public float fieldOfView { get; set; } = 60f;
     }
 
     public class Renderer : Component
     {
         public bool enabled { get; set; } = true;
 
-        public Material sharedMaterial { get; set; }
-
         public Material material { get; set; }
-
-        public int sortingOrder { get; set; }
     }
 
     public class MeshRenderer : Renderer
@@ -87,16 +66,11 @@ namespace UnityEngine
 
     public class MeshFilter : Component
     {
-        public Mesh mesh { get; set; }
-
-        public Mesh sharedMesh { get; set; }
     }
 
     public class Collider : Component
     {
         public bool enabled { get; set; } = true;
-
-        public bool isTrigger { get; set; }
     }
 
     public class BoxCollider : Collider
