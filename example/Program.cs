@@ -46,7 +46,7 @@ public static class Program
     /// The start scene: the launcher prefab (an asset, so it sits under an inactive holder), the
     /// GameMain object that instantiates it, and the Umeng manager.
     /// </summary>
-    static GameMain LoadStartScene()
+    public static GameMain LoadStartScene()
     {
         var assets = new GameObject("Assets");
         assets.SetActive(false);

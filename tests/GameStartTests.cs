@@ -65,42 +65,11 @@ public class GameStartTests : IDisposable
         return dataPath;
     }
 
-    // The start scene as the example builds it: the launcher prefab under an inactive holder and
-    // GameMain with it set before its Awake.
+    // The start scene as the example host builds it, over the given data folder.
     static GameMain LoadStartScene(string dataPath)
     {
         Application.dataPath = dataPath;
-        var assets = new GameObject("Assets");
-        assets.SetActive(false);
-        var launcher = new GameObject("KLauncher");
-        launcher.transform.SetParent(assets.transform, false);
-        var vc = launcher.AddComponent<GameLauncherVC>();
-        vc.slider = Widget<UISlider>("Slider", launcher);
-        vc.hintLbl = Widget<UILabel>("HintLabel", launcher);
-        vc.messageBoxPanel = new GameObject("MessageBox");
-        vc.messageBoxPanel.transform.SetParent(launcher.transform, false);
-        vc.titleLbl = Widget<UILabel>("Title", vc.messageBoxPanel);
-        vc.contentLbl = Widget<UILabel>("Content", vc.messageBoxPanel);
-        vc.boxLeftBtn = Widget<UIButton>("LeftButton", vc.messageBoxPanel);
-        Widget<UILabel>("Label", vc.boxLeftBtn.gameObject);
-        vc.boxRightBtn = Widget<UIButton>("RightButton", vc.messageBoxPanel);
-        Widget<UILabel>("Label", vc.boxRightBtn.gameObject);
-        launcher.AddComponent<KLauncherModule>().viewer = vc;
-
-        var gameMainGo = new GameObject("GameMain");
-        gameMainGo.SetActive(false);
-        var gameMain = gameMainGo.AddComponent<GameMain>();
-        gameMain.launcherModulePrefab = launcher;
-        gameMainGo.SetActive(true);
-        new GameObject("UmengManager").AddComponent<UmengManager>();
-        return gameMain;
-    }
-
-    static T Widget<T>(string name, GameObject parent) where T : Component
-    {
-        var go = new GameObject(name);
-        go.transform.SetParent(parent.transform, false);
-        return go.AddComponent<T>();
+        return Program.LoadStartScene();
     }
 
     static void Step(int frames)
