@@ -154,17 +154,9 @@ public class ServicesTests : IDisposable
         Assert.Equal(AnalyticsResult.AnalyticsDisabled, GameAnalytics.CustomEvent("win", data));
     }
 
-    // Runs a chunk with the given globals set and returns what it returns.
     static object[] RunLua(string chunk, params object[] globals)
     {
-        using (var env = new LuaEnv())
-        {
-            for (int i = 0; i < globals.Length; i += 2)
-            {
-                env.Global.Set((string)globals[i], globals[i + 1]);
-            }
-            return env.DoString("local P = CS.UnityEngine.Purchasing\n" + chunk);
-        }
+        return TestLua.Run("local P = CS.UnityEngine.Purchasing\n" + chunk, globals);
     }
 
     [Fact]

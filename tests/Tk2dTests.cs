@@ -71,25 +71,12 @@ public class Tk2dTests
         Assert.True(animator.IsPlaying("walk"));
     }
 
-    // Runs a chunk with the given globals set and returns what it returns.
-    static object[] RunLua(string chunk, params object[] globals)
-    {
-        using (var env = new LuaEnv())
-        {
-            for (int i = 0; i < globals.Length; i += 2)
-            {
-                env.Global.Set((string)globals[i], globals[i + 1]);
-            }
-            return env.DoString(chunk);
-        }
-    }
-
     [Fact]
     public void LuaBuildsAndReshapesTk2dSprites()
     {
         FrameDriver.Reset();
         var texture = new Texture2D(200, 100) { name = "ship" };
-        var result = RunLua(@"
+        var result = TestLua.Run(@"
             local go = CS.tk2dSprite.CreateFromTexture(texture, size, {x = 0, y = 0, width = 200, height = 100}, {x = 0, y = 0})
             local data = go:GetComponent('tk2dSprite').Collection
             local byName = CS.tk2dSprite.AddComponent(CS.UnityEngine.GameObject('b'), data, 'ship')
@@ -119,7 +106,7 @@ public class Tk2dTests
         var data = tk2dSprite.CreateFromTexture(new Texture2D(200, 100), new tk2dSpriteCollectionSize(), new Rect(0, 0, 200, 100), Vector2.zero).GetComponent<tk2dSprite>().Collection;
         var clipped = new GameObject("clipped").AddComponent<tk2dClippedSprite>();
         clipped.SetSprite(data, 0);
-        var result = RunLua(@"
+        var result = TestLua.Run(@"
             clipped.CreateBoxCollider = true
             clipped.ClipRect = {x = 0.5, y = 0, width = 0.5, height = 0.5}
             local right = clipped.clipTopRight
@@ -143,7 +130,7 @@ public class Tk2dTests
         var go = new GameObject("from texture");
         var sprite = go.AddComponent<tk2dSprite>();
         var fromTexture = go.AddComponent<tk2dSpriteFromTexture>();
-        var result = RunLua(@"
+        var result = TestLua.Run(@"
             local before = f.HasSpriteCollection
             f:Create(size, texture, CS.tk2dBaseSprite.Anchor.LowerLeft)
             local created = f.HasSpriteCollection
@@ -201,7 +188,7 @@ public class Tk2dTests
         int currentVersion = tk2dFont.CURRENT_VERSION;
         try
         {
-            var result = RunLua(@"
+            var result = TestLua.Run(@"
                 local font = CS.tk2dFont()
                 font.sizeDef = nil
                 font.charPadX = 2

@@ -247,23 +247,10 @@ public class UiTests
         Assert.Same(button, seen);
         Assert.Null(UIButton.current);
     }
-    // Runs a chunk with the given globals set and returns what it returns.
-    static object[] RunLua(string chunk, params object[] globals)
-    {
-        using (var env = new LuaEnv())
-        {
-            for (int i = 0; i < globals.Length; i += 2)
-            {
-                env.Global.Set((string)globals[i], globals[i + 1]);
-            }
-            return env.DoString(chunk);
-        }
-    }
-
     [Fact]
     public void LuaSetsAndReadsDOTweenOptions()
     {
-        var result = RunLua(@"
+        var result = TestLua.Run(@"
             local Options = CS.DG.Tweening.Plugins.Options
             local Axis = CS.DG.Tweening.AxisConstraint
             local v = Options.VectorOptions()
@@ -301,7 +288,7 @@ public class UiTests
     [Fact]
     public void LuaReachesDOTweenNGUIExtButCannotBuildOne()
     {
-        var result = RunLua(@"
+        var result = TestLua.Run(@"
             local ext = CS.DG.Tweening.DOTweenNGUIExt
             local ok, err = pcall(ext)
             return ext.UnderlyingSystemType, ok, err");
@@ -315,7 +302,7 @@ public class UiTests
     {
         FrameDriver.Reset();
         NGUIDebug.debugRaycast = false;
-        var result = RunLua(@"
+        var result = TestLua.Run(@"
             local D = CS.NGUIDebug
             D.Clear()
             D.Log('a', 1, true)
