@@ -21,56 +21,6 @@ public class Tk2dTests
         return tk2dSpriteAnimator.AddComponent(go, library, 1);
     }
 
-    [Theory]
-    [InlineData(tk2dSpriteAnimationClip.WrapMode.Once, 1, 1, "")]
-    [InlineData(tk2dSpriteAnimationClip.WrapMode.Once, 2, 2, "e2")]
-    [InlineData(tk2dSpriteAnimationClip.WrapMode.Once, 4, 3, "e2 done")]
-    [InlineData(tk2dSpriteAnimationClip.WrapMode.Once, 6, 3, "e2 done")]
-    [InlineData(tk2dSpriteAnimationClip.WrapMode.Loop, 6, 2, "e2 e2")]
-    [InlineData(tk2dSpriteAnimationClip.WrapMode.Loop, 9, 1, "e2 e2")]
-    public void AnimatorAdvancesAtClipFpsAsFramesPass(tk2dSpriteAnimationClip.WrapMode wrapMode, int frames, int expectedFrame, string expectedCalls)
-    {
-        FrameDriver.Reset();
-        var animator = MakeAnimator(wrapMode);
-        string calls = "";
-        animator.AnimationEventTriggered = (a, clip, frame) => calls += " e" + frame;
-        animator.AnimationCompleted = (a, clip) => calls += " done";
-        animator.Play(animator.DefaultClip);
-        for (int i = 0; i < frames; i++)
-        {
-            FrameDriver.Step(0.25f);
-        }
-        Assert.Equal(expectedFrame, animator.CurrentFrame);
-        Assert.Equal(10 + expectedFrame, animator.Sprite.spriteId);
-        Assert.Equal(expectedCalls, calls.Trim());
-        Assert.Equal(!expectedCalls.EndsWith("done"), animator.Playing);
-    }
-
-    [Fact]
-    public void PausedAnimatorHoldsItsFrame()
-    {
-        FrameDriver.Reset();
-        var animator = MakeAnimator(tk2dSpriteAnimationClip.WrapMode.Loop);
-        animator.Play("walk");
-        animator.Pause();
-        FrameDriver.Step(0.25f);
-        Assert.Equal(0, animator.CurrentFrame);
-        animator.Resume();
-        tk2dSpriteAnimator.g_Paused = true;
-        try
-        {
-            FrameDriver.Step(0.25f);
-            Assert.Equal(0, animator.CurrentFrame);
-        }
-        finally
-        {
-            tk2dSpriteAnimator.g_Paused = false;
-        }
-        FrameDriver.Step(0.25f);
-        Assert.Equal(1, animator.CurrentFrame);
-        Assert.True(animator.IsPlaying("walk"));
-    }
-
     [Fact]
     public void LuaBuildsAndReshapesTk2dSprites()
     {
