@@ -26,7 +26,9 @@ public class QuickSDKMgr:quicksdk.QuickSDKListener{
                 }
                 // The SDK listener is set in Start, not here. Callbacks reach this instance only
                 // once the component has run Start, which happens no earlier than its first frame.
-                _Instance = go.AddComponent<QuickSDKMgr>();
+                _Instance = go.GetComponent<QuickSDKMgr>();
+                if(_Instance == null)
+                    _Instance = go.AddComponent<QuickSDKMgr>();
                
             }
             return _Instance;

@@ -61,6 +61,7 @@ public class SocketManager : MonoBehaviour
 
     void OnApplicationQuit()
     {
+        _isQuit = true;
         // Fired once and then cleared so quit handlers never run twice.
         if (OnUnload != null)
         {

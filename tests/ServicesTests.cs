@@ -129,6 +129,13 @@ public class ServicesTests : IDisposable
     }
 
     [Fact]
+    public void QuickSDKMgrReusesTheComponentOnAnObjectOfItsName()
+    {
+        var placed = new GameObject("_QuickSDKMgr_").AddComponent<QuickSDKMgr>();
+        Assert.Same(placed, QuickSDKMgr.Instance);
+    }
+
+    [Fact]
     public void UmengManagerPassesPauseResumeAndQuitToUmeng()
     {
         new GameObject("Umeng").AddComponent<UmengManager>();

@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Threading;
 using UnityEngine;
 using Xunit;
@@ -18,6 +19,8 @@ public class SocketTests : IDisposable
     public SocketTests()
     {
         FrameDriver.Reset();
+        // Each test is a new run of the application, so a quit in an earlier test is forgotten.
+        typeof(SocketManager).GetField("_isQuit", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
         SocketManager manager = SocketManager.Instance;
         // Events left queued by an earlier test go to nobody.
         FrameDriver.Step(0.02f);

@@ -91,7 +91,6 @@ namespace XLua.CSObjectWrap
         static int _m_SetupCoolDown(RealStatePtr L)
         {
             ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
-            CSTimer gen_to_be_invoked = (CSTimer)translator.FastGetCSObj(L, 1);
             
             
         
@@ -99,6 +98,7 @@ namespace XLua.CSObjectWrap
             int gen_param_count = LuaAPI.lua_gettop(L);
             
             try {
+                CSTimer gen_to_be_invoked = (CSTimer)translator.FastGetCSObj(L, 1);
                 if(gen_param_count == 7&& (LuaAPI.lua_isnil(L, 2) || LuaTypes.LUA_TSTRING == LuaAPI.lua_type(L, 2))&& LuaTypes.LUA_TNUMBER == LuaAPI.lua_type(L, 3)&&translator.Assignable<CSTimer.CdTask.OnCdUpdate>(L, 4)&&translator.Assignable<CSTimer.CdTask.OnCdFinish>(L, 5)&& LuaTypes.LUA_TNUMBER == LuaAPI.lua_type(L, 6)&& LuaTypes.LUA_TBOOLEAN == LuaAPI.lua_type(L, 7)) 
                 {
                     string _taskName = LuaAPI.lua_tostring(L, 2);
@@ -156,11 +156,11 @@ namespace XLua.CSObjectWrap
         static int _m_GetCdTask(RealStatePtr L)
         {
             ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
-            CSTimer gen_to_be_invoked = (CSTimer)translator.FastGetCSObj(L, 1);
             
             
         
             try {
+                    CSTimer gen_to_be_invoked = (CSTimer)translator.FastGetCSObj(L, 1);
                     string _taskName = LuaAPI.lua_tostring(L, 2);
                     
                         CSTimer.CdTask gen_ret = gen_to_be_invoked.GetCdTask( _taskName );
@@ -180,11 +180,11 @@ namespace XLua.CSObjectWrap
         static int _m_IsCdExist(RealStatePtr L)
         {
             ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
-            CSTimer gen_to_be_invoked = (CSTimer)translator.FastGetCSObj(L, 1);
             
             
         
             try {
+                    CSTimer gen_to_be_invoked = (CSTimer)translator.FastGetCSObj(L, 1);
                     string _taskName = LuaAPI.lua_tostring(L, 2);
                     
                         bool gen_ret = gen_to_be_invoked.IsCdExist( _taskName );
@@ -204,11 +204,11 @@ namespace XLua.CSObjectWrap
         static int _m_PauseCd(RealStatePtr L)
         {
             ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
-            CSTimer gen_to_be_invoked = (CSTimer)translator.FastGetCSObj(L, 1);
             
             
         
             try {
+                    CSTimer gen_to_be_invoked = (CSTimer)translator.FastGetCSObj(L, 1);
                     string _taskName = LuaAPI.lua_tostring(L, 2);
                     
                         bool gen_ret = gen_to_be_invoked.PauseCd( _taskName );
@@ -228,11 +228,11 @@ namespace XLua.CSObjectWrap
         static int _m_ResumeCd(RealStatePtr L)
         {
             ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
-            CSTimer gen_to_be_invoked = (CSTimer)translator.FastGetCSObj(L, 1);
             
             
         
             try {
+                    CSTimer gen_to_be_invoked = (CSTimer)translator.FastGetCSObj(L, 1);
                     string _taskName = LuaAPI.lua_tostring(L, 2);
                     
                         bool gen_ret = gen_to_be_invoked.ResumeCd( _taskName );
@@ -252,11 +252,11 @@ namespace XLua.CSObjectWrap
         static int _m_CancelCd(RealStatePtr L)
         {
             ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
-            CSTimer gen_to_be_invoked = (CSTimer)translator.FastGetCSObj(L, 1);
             
             
         
             try {
+                    CSTimer gen_to_be_invoked = (CSTimer)translator.FastGetCSObj(L, 1);
                     string _taskName = LuaAPI.lua_tostring(L, 2);
                     
                     gen_to_be_invoked.CancelCd( _taskName );
@@ -275,11 +275,11 @@ namespace XLua.CSObjectWrap
         static int _m_GetRemainTime(RealStatePtr L)
         {
             ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
-            CSTimer gen_to_be_invoked = (CSTimer)translator.FastGetCSObj(L, 1);
             
             
         
             try {
+                    CSTimer gen_to_be_invoked = (CSTimer)translator.FastGetCSObj(L, 1);
                     string _taskName = LuaAPI.lua_tostring(L, 2);
                     
                         double gen_ret = gen_to_be_invoked.GetRemainTime( _taskName );
@@ -299,11 +299,11 @@ namespace XLua.CSObjectWrap
         static int _m_AddCdUpdateHandler(RealStatePtr L)
         {
             ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
-            CSTimer gen_to_be_invoked = (CSTimer)translator.FastGetCSObj(L, 1);
             
             
         
             try {
+                    CSTimer gen_to_be_invoked = (CSTimer)translator.FastGetCSObj(L, 1);
                     string _taskName = LuaAPI.lua_tostring(L, 2);
                     CSTimer.CdTask.OnCdUpdate _handler = translator.GetDelegate<CSTimer.CdTask.OnCdUpdate>(L, 3);
                     
@@ -323,11 +323,11 @@ namespace XLua.CSObjectWrap
         static int _m_RemoveCdUpdateHandler(RealStatePtr L)
         {
             ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
-            CSTimer gen_to_be_invoked = (CSTimer)translator.FastGetCSObj(L, 1);
             
             
         
             try {
+                    CSTimer gen_to_be_invoked = (CSTimer)translator.FastGetCSObj(L, 1);
                     string _taskName = LuaAPI.lua_tostring(L, 2);
                     CSTimer.CdTask.OnCdUpdate _handler = translator.GetDelegate<CSTimer.CdTask.OnCdUpdate>(L, 3);
                     
@@ -347,11 +347,11 @@ namespace XLua.CSObjectWrap
         static int _m_AddCdFinishHandler(RealStatePtr L)
         {
             ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
-            CSTimer gen_to_be_invoked = (CSTimer)translator.FastGetCSObj(L, 1);
             
             
         
             try {
+                    CSTimer gen_to_be_invoked = (CSTimer)translator.FastGetCSObj(L, 1);
                     string _taskName = LuaAPI.lua_tostring(L, 2);
                     CSTimer.CdTask.OnCdFinish _handler = translator.GetDelegate<CSTimer.CdTask.OnCdFinish>(L, 3);
                     
@@ -371,11 +371,11 @@ namespace XLua.CSObjectWrap
         static int _m_RemoveCdFinishHandler(RealStatePtr L)
         {
             ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
-            CSTimer gen_to_be_invoked = (CSTimer)translator.FastGetCSObj(L, 1);
             
             
         
             try {
+                    CSTimer gen_to_be_invoked = (CSTimer)translator.FastGetCSObj(L, 1);
                     string _taskName = LuaAPI.lua_tostring(L, 2);
                     CSTimer.CdTask.OnCdFinish _handler = translator.GetDelegate<CSTimer.CdTask.OnCdFinish>(L, 3);
                     
@@ -395,7 +395,6 @@ namespace XLua.CSObjectWrap
         static int _m_SetupTimer(RealStatePtr L)
         {
             ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
-            CSTimer gen_to_be_invoked = (CSTimer)translator.FastGetCSObj(L, 1);
             
             
         
@@ -403,6 +402,7 @@ namespace XLua.CSObjectWrap
             int gen_param_count = LuaAPI.lua_gettop(L);
             
             try {
+                CSTimer gen_to_be_invoked = (CSTimer)translator.FastGetCSObj(L, 1);
                 if(gen_param_count == 5&& (LuaAPI.lua_isnil(L, 2) || LuaTypes.LUA_TSTRING == LuaAPI.lua_type(L, 2))&&translator.Assignable<CSTimer.TimerTask.OnTimerUpdate>(L, 3)&& LuaTypes.LUA_TNUMBER == LuaAPI.lua_type(L, 4)&& LuaTypes.LUA_TBOOLEAN == LuaAPI.lua_type(L, 5)) 
                 {
                     string _taskName = LuaAPI.lua_tostring(L, 2);
@@ -454,11 +454,11 @@ namespace XLua.CSObjectWrap
         static int _m_GetTimerTask(RealStatePtr L)
         {
             ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
-            CSTimer gen_to_be_invoked = (CSTimer)translator.FastGetCSObj(L, 1);
             
             
         
             try {
+                    CSTimer gen_to_be_invoked = (CSTimer)translator.FastGetCSObj(L, 1);
                     string _taskName = LuaAPI.lua_tostring(L, 2);
                     
                         CSTimer.TimerTask gen_ret = gen_to_be_invoked.GetTimerTask( _taskName );
@@ -478,11 +478,11 @@ namespace XLua.CSObjectWrap
         static int _m_IsTimerExist(RealStatePtr L)
         {
             ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
-            CSTimer gen_to_be_invoked = (CSTimer)translator.FastGetCSObj(L, 1);
             
             
         
             try {
+                    CSTimer gen_to_be_invoked = (CSTimer)translator.FastGetCSObj(L, 1);
                     string _taskName = LuaAPI.lua_tostring(L, 2);
                     
                         bool gen_ret = gen_to_be_invoked.IsTimerExist( _taskName );
@@ -502,11 +502,11 @@ namespace XLua.CSObjectWrap
         static int _m_PauseTimer(RealStatePtr L)
         {
             ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
-            CSTimer gen_to_be_invoked = (CSTimer)translator.FastGetCSObj(L, 1);
             
             
         
             try {
+                    CSTimer gen_to_be_invoked = (CSTimer)translator.FastGetCSObj(L, 1);
                     string _taskName = LuaAPI.lua_tostring(L, 2);
                     
                         bool gen_ret = gen_to_be_invoked.PauseTimer( _taskName );
@@ -526,11 +526,11 @@ namespace XLua.CSObjectWrap
         static int _m_ResumeTimer(RealStatePtr L)
         {
             ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
-            CSTimer gen_to_be_invoked = (CSTimer)translator.FastGetCSObj(L, 1);
             
             
         
             try {
+                    CSTimer gen_to_be_invoked = (CSTimer)translator.FastGetCSObj(L, 1);
                     string _taskName = LuaAPI.lua_tostring(L, 2);
                     
                         bool gen_ret = gen_to_be_invoked.ResumeTimer( _taskName );
@@ -550,11 +550,11 @@ namespace XLua.CSObjectWrap
         static int _m_CancelTimer(RealStatePtr L)
         {
             ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
-            CSTimer gen_to_be_invoked = (CSTimer)translator.FastGetCSObj(L, 1);
             
             
         
             try {
+                    CSTimer gen_to_be_invoked = (CSTimer)translator.FastGetCSObj(L, 1);
                     string _taskName = LuaAPI.lua_tostring(L, 2);
                     
                     gen_to_be_invoked.CancelTimer( _taskName );
@@ -573,11 +573,11 @@ namespace XLua.CSObjectWrap
         static int _m_AddTimerUpdateHandler(RealStatePtr L)
         {
             ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
-            CSTimer gen_to_be_invoked = (CSTimer)translator.FastGetCSObj(L, 1);
             
             
         
             try {
+                    CSTimer gen_to_be_invoked = (CSTimer)translator.FastGetCSObj(L, 1);
                     string _taskName = LuaAPI.lua_tostring(L, 2);
                     CSTimer.TimerTask.OnTimerUpdate _handler = translator.GetDelegate<CSTimer.TimerTask.OnTimerUpdate>(L, 3);
                     
@@ -597,11 +597,11 @@ namespace XLua.CSObjectWrap
         static int _m_RemoveTimerUpdateHandler(RealStatePtr L)
         {
             ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
-            CSTimer gen_to_be_invoked = (CSTimer)translator.FastGetCSObj(L, 1);
             
             
         
             try {
+                    CSTimer gen_to_be_invoked = (CSTimer)translator.FastGetCSObj(L, 1);
                     string _taskName = LuaAPI.lua_tostring(L, 2);
                     CSTimer.TimerTask.OnTimerUpdate _handler = translator.GetDelegate<CSTimer.TimerTask.OnTimerUpdate>(L, 3);
                     
@@ -621,12 +621,12 @@ namespace XLua.CSObjectWrap
         static int _m_Dispose(RealStatePtr L)
         {
             ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
-            CSTimer gen_to_be_invoked = (CSTimer)translator.FastGetCSObj(L, 1);
             
             
             
                 
                 try {
+                    CSTimer gen_to_be_invoked = (CSTimer)translator.FastGetCSObj(L, 1);
                     
                     gen_to_be_invoked.Dispose(  );
                     

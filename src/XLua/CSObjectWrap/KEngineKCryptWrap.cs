@@ -60,9 +60,9 @@ namespace XLua.CSObjectWrap
         private static int _m_EncryptDESToBase64(IntPtr L)
         {
             ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
-            KEngine.KCrypt self = (KEngine.KCrypt)translator.FastGetCSObj(L, 1);
             try
             {
+                KEngine.KCrypt self = (KEngine.KCrypt)translator.FastGetCSObj(L, 1);
                 string text = LuaAPI.lua_tostring(L, 2);
                 string result = self.EncryptDESToBase64(text);
                 LuaAPI.lua_pushstring(L, result);
@@ -78,9 +78,9 @@ namespace XLua.CSObjectWrap
         private static int _m_EncryptDES(IntPtr L)
         {
             ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
-            KEngine.KCrypt self = (KEngine.KCrypt)translator.FastGetCSObj(L, 1);
             try
             {
+                KEngine.KCrypt self = (KEngine.KCrypt)translator.FastGetCSObj(L, 1);
                 byte[] bytes = LuaAPI.lua_tobytes(L, 2);
                 byte[] result = self.EncryptDES(bytes);
                 LuaAPI.lua_pushstring(L, result);
@@ -96,9 +96,9 @@ namespace XLua.CSObjectWrap
         private static int _m_DecryptDESFromBase64(IntPtr L)
         {
             ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
-            KEngine.KCrypt self = (KEngine.KCrypt)translator.FastGetCSObj(L, 1);
             try
             {
+                KEngine.KCrypt self = (KEngine.KCrypt)translator.FastGetCSObj(L, 1);
                 string text = LuaAPI.lua_tostring(L, 2);
                 string result = self.DecryptDESFromBase64(text);
                 LuaAPI.lua_pushstring(L, result);
@@ -114,9 +114,9 @@ namespace XLua.CSObjectWrap
         private static int _m_DecryptDES(IntPtr L)
         {
             ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
-            KEngine.KCrypt self = (KEngine.KCrypt)translator.FastGetCSObj(L, 1);
             try
             {
+                KEngine.KCrypt self = (KEngine.KCrypt)translator.FastGetCSObj(L, 1);
                 byte[] bytes = LuaAPI.lua_tobytes(L, 2);
                 byte[] result = self.DecryptDES(bytes);
                 LuaAPI.lua_pushstring(L, result);

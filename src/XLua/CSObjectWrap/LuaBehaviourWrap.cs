@@ -69,12 +69,10 @@ namespace XLua.CSObjectWrap
         private static int _m_Setup(IntPtr L)
         {
             ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
-            // This cast runs outside the try block, so a wrong or missing self argument throws out
-            // of the callback instead of becoming a Lua error.
-            LuaBehaviour luaBehaviour = (LuaBehaviour)translator.FastGetCSObj(L, 1);
             int result;
             try
             {
+                LuaBehaviour luaBehaviour = (LuaBehaviour)translator.FastGetCSObj(L, 1);
                 // A nil or missing second argument gives a null string to Setup.
                 string text = LuaAPI.lua_tostring(L, 2);
                 // Setup's boolean result is returned to Lua as the call's single value.

@@ -57,12 +57,10 @@ namespace XLua.CSObjectWrap
         private static int _m_Setup(IntPtr L)
         {
             ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
-            // As in the other Setup wrapper, this cast is outside the try, so a bad self argument
-            // is not turned into a Lua error.
-            LuaOnGUIBehaviour luaOnGUIBehaviour = (LuaOnGUIBehaviour)translator.FastGetCSObj(L, 1);
             int result;
             try
             {
+                LuaOnGUIBehaviour luaOnGUIBehaviour = (LuaOnGUIBehaviour)translator.FastGetCSObj(L, 1);
                 // A nil second argument reaches Setup as null.
                 string text = LuaAPI.lua_tostring(L, 2);
                 bool b = luaOnGUIBehaviour.Setup(text);

@@ -68,9 +68,9 @@ namespace XLua.CSObjectWrap
         private static int _m_AddProduct(RealStatePtr L)
         {
             ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
-            UnityEngine.Purchasing.ConfigurationBuilder gen_to_be_invoked = (UnityEngine.Purchasing.ConfigurationBuilder)translator.FastGetCSObj(L, 1);
             int gen_param_count = LuaAPI.lua_gettop(L);
             try {
+            UnityEngine.Purchasing.ConfigurationBuilder gen_to_be_invoked = (UnityEngine.Purchasing.ConfigurationBuilder)translator.FastGetCSObj(L, 1);
             
             
             
@@ -115,8 +115,8 @@ namespace XLua.CSObjectWrap
         private static int _m_AddProducts(RealStatePtr L)
         {
             ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
-            UnityEngine.Purchasing.ConfigurationBuilder gen_to_be_invoked = (UnityEngine.Purchasing.ConfigurationBuilder)translator.FastGetCSObj(L, 1);
             try {
+                    UnityEngine.Purchasing.ConfigurationBuilder gen_to_be_invoked = (UnityEngine.Purchasing.ConfigurationBuilder)translator.FastGetCSObj(L, 1);
                 
                 
                     System.Collections.Generic.IEnumerable<UnityEngine.Purchasing.ProductDefinition> _products = (System.Collections.Generic.IEnumerable<UnityEngine.Purchasing.ProductDefinition>)translator.GetObject(L, 2, typeof(System.Collections.Generic.IEnumerable<UnityEngine.Purchasing.ProductDefinition>));

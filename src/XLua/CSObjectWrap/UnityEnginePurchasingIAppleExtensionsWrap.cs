@@ -67,11 +67,10 @@ namespace XLua.CSObjectWrap
         {
             #region Initialize LuaEnv ptr and objects from the stacks
 			ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
-			// Slot 1 holds the receiver passed with colon syntax; it is read before the try block,
-			// so a failure here is not turned into the "c# exception:" message.
-			UnityEngine.Purchasing.IAppleExtensions gen_to_be_invoked = (UnityEngine.Purchasing.IAppleExtensions)translator.FastGetCSObj(L, 1);
+			// Slot 1 holds the receiver passed with colon syntax.
             #endregion
 		    try {
+                UnityEngine.Purchasing.IAppleExtensions gen_to_be_invoked = (UnityEngine.Purchasing.IAppleExtensions)translator.FastGetCSObj(L, 1);
 			
 			
                 {
@@ -101,9 +100,9 @@ namespace XLua.CSObjectWrap
         {
             #region Initialize LuaEnv ptr and objects from the stacks
 			ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
-			UnityEngine.Purchasing.IAppleExtensions gen_to_be_invoked = (UnityEngine.Purchasing.IAppleExtensions)translator.FastGetCSObj(L, 1);
             #endregion
 		    try {
+                UnityEngine.Purchasing.IAppleExtensions gen_to_be_invoked = (UnityEngine.Purchasing.IAppleExtensions)translator.FastGetCSObj(L, 1);
 			
 			
                 {
@@ -127,9 +126,9 @@ namespace XLua.CSObjectWrap
         {
             #region Initialize LuaEnv ptr and objects from the stacks
 			ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
-			UnityEngine.Purchasing.IAppleExtensions gen_to_be_invoked = (UnityEngine.Purchasing.IAppleExtensions)translator.FastGetCSObj(L, 1);
             #endregion
 		    try {
+                UnityEngine.Purchasing.IAppleExtensions gen_to_be_invoked = (UnityEngine.Purchasing.IAppleExtensions)translator.FastGetCSObj(L, 1);
 			
 			
                 {
@@ -153,9 +152,9 @@ namespace XLua.CSObjectWrap
         {
             #region Initialize LuaEnv ptr and objects from the stacks
 			ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
-			UnityEngine.Purchasing.IAppleExtensions gen_to_be_invoked = (UnityEngine.Purchasing.IAppleExtensions)translator.FastGetCSObj(L, 1);
             #endregion
 		    try {
+                UnityEngine.Purchasing.IAppleExtensions gen_to_be_invoked = (UnityEngine.Purchasing.IAppleExtensions)translator.FastGetCSObj(L, 1);
 			
 			
                 {

@@ -66,7 +66,6 @@ namespace XLua.CSObjectWrap
         {
             #region Initialize LuaEnv ptr and objects from the stacks
 			ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
-			UnityEngine.Purchasing.IDs gen_to_be_invoked = (UnityEngine.Purchasing.IDs)translator.FastGetCSObj(L, 1);
             #endregion
 			
             
@@ -75,6 +74,7 @@ namespace XLua.CSObjectWrap
             // to be told apart from an explicit nil.
             int gen_param_count = LuaAPI.lua_gettop(L);
 		    try {
+            UnityEngine.Purchasing.IDs gen_to_be_invoked = (UnityEngine.Purchasing.IDs)translator.FastGetCSObj(L, 1);
             
             // This string overload is tried first, so Add(id) or Add(id, "a", "b") binds to the
             // string[] form; a trailing number or table falls through to the object[] overload.
@@ -118,9 +118,9 @@ namespace XLua.CSObjectWrap
         {
             #region Initialize LuaEnv ptr and objects from the stacks
 			ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
-			UnityEngine.Purchasing.IDs gen_to_be_invoked = (UnityEngine.Purchasing.IDs)translator.FastGetCSObj(L, 1);
             #endregion
 		    try {
+                UnityEngine.Purchasing.IDs gen_to_be_invoked = (UnityEngine.Purchasing.IDs)translator.FastGetCSObj(L, 1);
 			
 			
                 {

@@ -57,13 +57,13 @@ namespace XLua.CSObjectWrap
         {
             #region Initialize LuaEnv ptr and objects from the stacks
 			ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
-			UnityEngine.Purchasing.IStoreController gen_to_be_invoked = (UnityEngine.Purchasing.IStoreController)translator.FastGetCSObj(L, 1);
             #endregion
 			
             
             
             int gen_param_count = LuaAPI.lua_gettop(L);
 		    try {
+            UnityEngine.Purchasing.IStoreController gen_to_be_invoked = (UnityEngine.Purchasing.IStoreController)translator.FastGetCSObj(L, 1);
             
             // Overloads are chosen by the exact argument count, including self, so extra arguments
             // match nothing and fall through to the error.
@@ -125,9 +125,9 @@ namespace XLua.CSObjectWrap
         {
             #region Initialize LuaEnv ptr and objects from the stacks
 			ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
-			UnityEngine.Purchasing.IStoreController gen_to_be_invoked = (UnityEngine.Purchasing.IStoreController)translator.FastGetCSObj(L, 1);
             #endregion
 		    try {
+                UnityEngine.Purchasing.IStoreController gen_to_be_invoked = (UnityEngine.Purchasing.IStoreController)translator.FastGetCSObj(L, 1);
 			
 			
                 {
@@ -155,9 +155,9 @@ namespace XLua.CSObjectWrap
         {
             #region Initialize LuaEnv ptr and objects from the stacks
 			ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
-			UnityEngine.Purchasing.IStoreController gen_to_be_invoked = (UnityEngine.Purchasing.IStoreController)translator.FastGetCSObj(L, 1);
             #endregion
 		    try {
+                UnityEngine.Purchasing.IStoreController gen_to_be_invoked = (UnityEngine.Purchasing.IStoreController)translator.FastGetCSObj(L, 1);
 			
 			
                 {

@@ -53,9 +53,9 @@ namespace XLua.CSObjectWrap
         {
             #region Initialize LuaEnv ptr and objects from the stacks
 			ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
-			UnityEngine.Purchasing.IStoreListener gen_to_be_invoked = (UnityEngine.Purchasing.IStoreListener)translator.FastGetCSObj(L, 1);
             #endregion
 		    try {
+                UnityEngine.Purchasing.IStoreListener gen_to_be_invoked = (UnityEngine.Purchasing.IStoreListener)translator.FastGetCSObj(L, 1);
 			
 			
                 {
@@ -80,9 +80,9 @@ namespace XLua.CSObjectWrap
         {
             #region Initialize LuaEnv ptr and objects from the stacks
 			ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
-			UnityEngine.Purchasing.IStoreListener gen_to_be_invoked = (UnityEngine.Purchasing.IStoreListener)translator.FastGetCSObj(L, 1);
             #endregion
 		    try {
+                UnityEngine.Purchasing.IStoreListener gen_to_be_invoked = (UnityEngine.Purchasing.IStoreListener)translator.FastGetCSObj(L, 1);
 			
 			
                 {
@@ -111,9 +111,9 @@ namespace XLua.CSObjectWrap
         {
             #region Initialize LuaEnv ptr and objects from the stacks
 			ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
-			UnityEngine.Purchasing.IStoreListener gen_to_be_invoked = (UnityEngine.Purchasing.IStoreListener)translator.FastGetCSObj(L, 1);
             #endregion
 		    try {
+                UnityEngine.Purchasing.IStoreListener gen_to_be_invoked = (UnityEngine.Purchasing.IStoreListener)translator.FastGetCSObj(L, 1);
 			
 			
                 {
@@ -139,9 +139,9 @@ namespace XLua.CSObjectWrap
         {
             #region Initialize LuaEnv ptr and objects from the stacks
 			ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
-			UnityEngine.Purchasing.IStoreListener gen_to_be_invoked = (UnityEngine.Purchasing.IStoreListener)translator.FastGetCSObj(L, 1);
             #endregion
 		    try {
+                UnityEngine.Purchasing.IStoreListener gen_to_be_invoked = (UnityEngine.Purchasing.IStoreListener)translator.FastGetCSObj(L, 1);
 			
 			
                 {

@@ -65,10 +65,8 @@ namespace XLua.CSObjectWrap
         static int _m_Equals(IntPtr L)
         {
 		    ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
-		    // The receiver is fetched outside the try, so a bad self argument does not reach the
-		    // C# exception message below.
-		    UnityEngine.Purchasing.Product gen_to_be_invoked = (UnityEngine.Purchasing.Product)translator.FastGetCSObj(L, 1);
             try {
+			    UnityEngine.Purchasing.Product gen_to_be_invoked = (UnityEngine.Purchasing.Product)translator.FastGetCSObj(L, 1);
 			    // Any Lua value is accepted as the comparand, so comparing with nil or a number
 			    // simply yields false or whatever Product.Equals returns.
 			    object gen_param0 = translator.GetObject(L, 2, typeof(object));
@@ -89,8 +87,8 @@ namespace XLua.CSObjectWrap
         static int _m_GetHashCode(IntPtr L)
         {
 		    ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
-		    UnityEngine.Purchasing.Product gen_to_be_invoked = (UnityEngine.Purchasing.Product)translator.FastGetCSObj(L, 1);
             try {
+			    UnityEngine.Purchasing.Product gen_to_be_invoked = (UnityEngine.Purchasing.Product)translator.FastGetCSObj(L, 1);
 			    var gen_ret = gen_to_be_invoked.GetHashCode(  );
                 // The hash is pushed as a Lua integer, so it keeps its full int range.
                 LuaAPI.xlua_pushinteger(L, gen_ret);

@@ -98,8 +98,8 @@ namespace XLua.CSObjectWrap
         static int _m_Validate(IntPtr L)
         {
 		    ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
-		    UnityEngine.Purchasing.Security.CrossPlatformValidator gen_to_be_invoked = (UnityEngine.Purchasing.Security.CrossPlatformValidator)translator.FastGetCSObj(L, 1);
             try {
+			    UnityEngine.Purchasing.Security.CrossPlatformValidator gen_to_be_invoked = (UnityEngine.Purchasing.Security.CrossPlatformValidator)translator.FastGetCSObj(L, 1);
 			    // The encoded receipt is the string read from Product.receipt.
 			    string _encodedReceipt = LuaAPI.lua_tostring(L, 2);
 			    

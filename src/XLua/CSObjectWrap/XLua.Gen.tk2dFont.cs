@@ -113,10 +113,8 @@ namespace XLua.CSObjectWrap
         static int _m_Upgrade(RealStatePtr L)
         {
 		    var translator = ObjectTranslatorPool.Instance.Find(L);
-		    // The instance is read before the try, so only exceptions thrown by Upgrade itself are
-		    // turned into Lua errors here.
-		    tk2dFont gen_to_be_invoked = (tk2dFont)translator.FastGetCSObj(L, 1);
             try {
+					tk2dFont gen_to_be_invoked = (tk2dFont)translator.FastGetCSObj(L, 1);
                 
 					gen_to_be_invoked.Upgrade(   );
                     

@@ -100,10 +100,8 @@ namespace XLua.CSObjectWrap
         static int _m_Build(IntPtr L)
         {
 			ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
-            // The target is read from stack slot 1 before the try block, so a failing cast here is
-            // not caught by the handler below.
-            tk2dClippedSprite gen_to_be_invoked = (tk2dClippedSprite)translator.FastGetCSObj(L, 1);
             try {
+                tk2dClippedSprite gen_to_be_invoked = (tk2dClippedSprite)translator.FastGetCSObj(L, 1);
                 
                 {
                     
@@ -128,9 +126,8 @@ namespace XLua.CSObjectWrap
         static int _m_ReshapeBounds(IntPtr L)
         {
 			ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
-            // As in Build, the target is fetched outside the try block.
-            tk2dClippedSprite gen_to_be_invoked = (tk2dClippedSprite)translator.FastGetCSObj(L, 1);
             try {
+                tk2dClippedSprite gen_to_be_invoked = (tk2dClippedSprite)translator.FastGetCSObj(L, 1);
                 
                 {
                     // A missing or unconvertible argument does not raise here; Get yields whatever

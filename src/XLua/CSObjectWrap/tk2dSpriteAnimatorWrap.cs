@@ -137,14 +137,12 @@ namespace XLua.CSObjectWrap
         static int _m_Play(RealStatePtr L)
         {
             ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
-            // The animator comes from slot 1 before the try block, so a failure in this lookup is
-            // not turned into a Lua error by the catch below. Scripts are expected to call with
-            // colon syntax so that slot 1 holds the instance.
-            tk2dSpriteAnimator gen_to_be_invoked = (tk2dSpriteAnimator)translator.FastGetCSObj(L, 1);
+            // Scripts are expected to call with colon syntax so that slot 1 holds the animator.
             int gen_param_count = LuaAPI.lua_gettop(L);
             
             
             try {
+				tk2dSpriteAnimator gen_to_be_invoked = (tk2dSpriteAnimator)translator.FastGetCSObj(L, 1);
 				if(gen_param_count == 1) 
 				{
 				    
@@ -207,11 +205,11 @@ namespace XLua.CSObjectWrap
         static int _m_PlayFromFrame(RealStatePtr L)
         {
             ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
-            tk2dSpriteAnimator gen_to_be_invoked = (tk2dSpriteAnimator)translator.FastGetCSObj(L, 1);
             int gen_param_count = LuaAPI.lua_gettop(L);
             
             
             try {
+				tk2dSpriteAnimator gen_to_be_invoked = (tk2dSpriteAnimator)translator.FastGetCSObj(L, 1);
 				// One number selects the frame-only overload. The value is read as an integer, so
 				// a fractional frame such as 2.7 is truncated by the conversion rather than
 				// rejected.
@@ -262,11 +260,11 @@ namespace XLua.CSObjectWrap
         static int _m_PlayFrom(RealStatePtr L)
         {
             ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
-            tk2dSpriteAnimator gen_to_be_invoked = (tk2dSpriteAnimator)translator.FastGetCSObj(L, 1);
             int gen_param_count = LuaAPI.lua_gettop(L);
             
             
             try {
+				tk2dSpriteAnimator gen_to_be_invoked = (tk2dSpriteAnimator)translator.FastGetCSObj(L, 1);
 				// PlayFrom takes its number as a float, unlike PlayFromFrame, so fractional values
 				// such as 1.5 reach the animator unchanged.
 				if(gen_param_count == 2&& LuaTypes.LUA_TNUMBER == LuaAPI.lua_type(L, 2)) 
@@ -318,10 +316,10 @@ namespace XLua.CSObjectWrap
             // Stop has one signature, so the argument count is not checked and extra script
             // arguments are ignored.
             ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
-            tk2dSpriteAnimator gen_to_be_invoked = (tk2dSpriteAnimator)translator.FastGetCSObj(L, 1);
             
             
             try {
+				tk2dSpriteAnimator gen_to_be_invoked = (tk2dSpriteAnimator)translator.FastGetCSObj(L, 1);
 				
 				//invoke
 				{
@@ -343,10 +341,10 @@ namespace XLua.CSObjectWrap
         static int _m_StopAndResetFrame(RealStatePtr L)
         {
             ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
-            tk2dSpriteAnimator gen_to_be_invoked = (tk2dSpriteAnimator)translator.FastGetCSObj(L, 1);
             
             
             try {
+				tk2dSpriteAnimator gen_to_be_invoked = (tk2dSpriteAnimator)translator.FastGetCSObj(L, 1);
 				
 				//invoke
 				{
@@ -368,11 +366,11 @@ namespace XLua.CSObjectWrap
         static int _m_IsPlaying(RealStatePtr L)
         {
             ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
-            tk2dSpriteAnimator gen_to_be_invoked = (tk2dSpriteAnimator)translator.FastGetCSObj(L, 1);
             int gen_param_count = LuaAPI.lua_gettop(L);
             
             
             try {
+				tk2dSpriteAnimator gen_to_be_invoked = (tk2dSpriteAnimator)translator.FastGetCSObj(L, 1);
 				// IsPlaying(nil) resolves to the string overload because this branch is tested
 				// first; a clip object fails the string type test and falls through to the next
 				// branch.
@@ -411,10 +409,10 @@ namespace XLua.CSObjectWrap
         static int _m_GetClipById(RealStatePtr L)
         {
             ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
-            tk2dSpriteAnimator gen_to_be_invoked = (tk2dSpriteAnimator)translator.FastGetCSObj(L, 1);
             
             
             try {
+                    tk2dSpriteAnimator gen_to_be_invoked = (tk2dSpriteAnimator)translator.FastGetCSObj(L, 1);
                 
                     // There is no type check on slot 2, so a non-number id is converted by
                     // xlua_tointeger rather than rejected.
@@ -437,10 +435,10 @@ namespace XLua.CSObjectWrap
         static int _m_GetClipIdByName(RealStatePtr L)
         {
             ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
-            tk2dSpriteAnimator gen_to_be_invoked = (tk2dSpriteAnimator)translator.FastGetCSObj(L, 1);
             
             
             try {
+                    tk2dSpriteAnimator gen_to_be_invoked = (tk2dSpriteAnimator)translator.FastGetCSObj(L, 1);
                 
                     // The name is read without a type check. The pushed result is whatever integer
                     // GetClipIdByName returns, including any value it uses for an unknown name.
@@ -463,10 +461,10 @@ namespace XLua.CSObjectWrap
         static int _m_GetClipByName(RealStatePtr L)
         {
             ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
-            tk2dSpriteAnimator gen_to_be_invoked = (tk2dSpriteAnimator)translator.FastGetCSObj(L, 1);
             
             
             try {
+                    tk2dSpriteAnimator gen_to_be_invoked = (tk2dSpriteAnimator)translator.FastGetCSObj(L, 1);
                 
                     string gen_arg1 = LuaAPI.lua_tostring(L, 2);
                     
@@ -489,10 +487,10 @@ namespace XLua.CSObjectWrap
         static int _m_Pause(RealStatePtr L)
         {
             ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
-            tk2dSpriteAnimator gen_to_be_invoked = (tk2dSpriteAnimator)translator.FastGetCSObj(L, 1);
             
             
             try {
+				tk2dSpriteAnimator gen_to_be_invoked = (tk2dSpriteAnimator)translator.FastGetCSObj(L, 1);
 				
 				//invoke
 				{
@@ -514,10 +512,10 @@ namespace XLua.CSObjectWrap
         static int _m_Resume(RealStatePtr L)
         {
             ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
-            tk2dSpriteAnimator gen_to_be_invoked = (tk2dSpriteAnimator)translator.FastGetCSObj(L, 1);
             
             
             try {
+				tk2dSpriteAnimator gen_to_be_invoked = (tk2dSpriteAnimator)translator.FastGetCSObj(L, 1);
 				
 				//invoke
 				{
@@ -539,11 +537,11 @@ namespace XLua.CSObjectWrap
         static int _m_SetFrame(RealStatePtr L)
         {
             ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
-            tk2dSpriteAnimator gen_to_be_invoked = (tk2dSpriteAnimator)translator.FastGetCSObj(L, 1);
             int gen_param_count = LuaAPI.lua_gettop(L);
             
             
             try {
+				tk2dSpriteAnimator gen_to_be_invoked = (tk2dSpriteAnimator)translator.FastGetCSObj(L, 1);
 				if(gen_param_count == 2&& LuaTypes.LUA_TNUMBER == LuaAPI.lua_type(L, 2)) 
 				{
                     int gen_arg1 = LuaAPI.xlua_tointeger(L, 2);
@@ -581,10 +579,10 @@ namespace XLua.CSObjectWrap
         static int _m_UpdateAnimation(RealStatePtr L)
         {
             ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
-            tk2dSpriteAnimator gen_to_be_invoked = (tk2dSpriteAnimator)translator.FastGetCSObj(L, 1);
             
             
             try {
+                    tk2dSpriteAnimator gen_to_be_invoked = (tk2dSpriteAnimator)translator.FastGetCSObj(L, 1);
                 
                     // The time step is the only argument and is converted to float without a type
                     // check.
@@ -606,10 +604,10 @@ namespace XLua.CSObjectWrap
         static int _m_LateUpdate(RealStatePtr L)
         {
             ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
-            tk2dSpriteAnimator gen_to_be_invoked = (tk2dSpriteAnimator)translator.FastGetCSObj(L, 1);
             
             
             try {
+				tk2dSpriteAnimator gen_to_be_invoked = (tk2dSpriteAnimator)translator.FastGetCSObj(L, 1);
 				
 				//invoke
 				{
@@ -633,10 +631,10 @@ namespace XLua.CSObjectWrap
         static int _m_SetSprite(RealStatePtr L)
         {
             ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
-            tk2dSpriteAnimator gen_to_be_invoked = (tk2dSpriteAnimator)translator.FastGetCSObj(L, 1);
             
             
             try {
+                    tk2dSpriteAnimator gen_to_be_invoked = (tk2dSpriteAnimator)translator.FastGetCSObj(L, 1);
                 
                     // The sprite collection and sprite id have one signature, so neither slot is
                     // type-checked before the call.

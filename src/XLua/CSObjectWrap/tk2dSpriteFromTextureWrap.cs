@@ -74,10 +74,8 @@ namespace XLua.CSObjectWrap
         static int _m_Create(RealStatePtr L)
         {
 			ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
-            // The target is read before the try block, so a lookup failure here is not turned into
-            // the Lua error below.
-            tk2dSpriteFromTexture gen_to_be_invoked = (tk2dSpriteFromTexture)translator.FastGetCSObj(L, 1);
             try {
+                tk2dSpriteFromTexture gen_to_be_invoked = (tk2dSpriteFromTexture)translator.FastGetCSObj(L, 1);
                 {
                     // Arguments are read by stack slot: slot 1 is the target, then size, texture
                     // and anchor in that order, which is the order Lua callers must pass them.
@@ -102,8 +100,8 @@ namespace XLua.CSObjectWrap
         static int _m_Clear(RealStatePtr L)
         {
 			ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
-            tk2dSpriteFromTexture gen_to_be_invoked = (tk2dSpriteFromTexture)translator.FastGetCSObj(L, 1);
             try {
+                tk2dSpriteFromTexture gen_to_be_invoked = (tk2dSpriteFromTexture)translator.FastGetCSObj(L, 1);
                 {
                     gen_to_be_invoked.Clear(  );
                     return 0;
@@ -119,8 +117,8 @@ namespace XLua.CSObjectWrap
         static int _m_ForceBuild(RealStatePtr L)
         {
 			ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
-            tk2dSpriteFromTexture gen_to_be_invoked = (tk2dSpriteFromTexture)translator.FastGetCSObj(L, 1);
             try {
+                tk2dSpriteFromTexture gen_to_be_invoked = (tk2dSpriteFromTexture)translator.FastGetCSObj(L, 1);
                 {
                     gen_to_be_invoked.ForceBuild(  );
                     return 0;

@@ -60,8 +60,8 @@ namespace XLua.CSObjectWrap
         static int _m_Build(RealStatePtr L)
         {
 			ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
-            tk2dSprite gen_to_be_invoked = (tk2dSprite)translator.FastGetCSObj(L, 1);
             try {
+                tk2dSprite gen_to_be_invoked = (tk2dSprite)translator.FastGetCSObj(L, 1);
                 {
                     gen_to_be_invoked.Build(  );
                     return 0;
@@ -148,8 +148,8 @@ namespace XLua.CSObjectWrap
         static int _m_ForceBuild(RealStatePtr L)
         {
 			ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
-            tk2dSprite gen_to_be_invoked = (tk2dSprite)translator.FastGetCSObj(L, 1);
             try {
+                tk2dSprite gen_to_be_invoked = (tk2dSprite)translator.FastGetCSObj(L, 1);
                 {
                     gen_to_be_invoked.ForceBuild(  );
                     return 0;
@@ -165,8 +165,8 @@ namespace XLua.CSObjectWrap
         static int _m_ReshapeBounds(RealStatePtr L)
         {
 			ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
-            tk2dSprite gen_to_be_invoked = (tk2dSprite)translator.FastGetCSObj(L, 1);
             try {
+                tk2dSprite gen_to_be_invoked = (tk2dSprite)translator.FastGetCSObj(L, 1);
                 {
                     // Slots 2 and 3 hold the vectors passed to ReshapeBounds as dMin and dMax, in
                     // that order.
