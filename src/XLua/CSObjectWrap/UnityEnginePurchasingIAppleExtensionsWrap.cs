@@ -67,9 +67,9 @@ namespace XLua.CSObjectWrap
         {
             #region Initialize LuaEnv ptr and objects from the stacks
 			ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
-			// Slot 1 holds the receiver passed with colon syntax.
             #endregion
 		    try {
+                // Slot 1 holds the receiver passed with colon syntax.
                 UnityEngine.Purchasing.IAppleExtensions gen_to_be_invoked = (UnityEngine.Purchasing.IAppleExtensions)translator.FastGetCSObj(L, 1);
 			
 			

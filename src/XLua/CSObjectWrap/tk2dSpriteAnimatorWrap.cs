@@ -137,11 +137,11 @@ namespace XLua.CSObjectWrap
         static int _m_Play(RealStatePtr L)
         {
             ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
-            // Scripts are expected to call with colon syntax so that slot 1 holds the animator.
             int gen_param_count = LuaAPI.lua_gettop(L);
             
             
             try {
+				// Scripts are expected to call with colon syntax so that slot 1 holds the animator.
 				tk2dSpriteAnimator gen_to_be_invoked = (tk2dSpriteAnimator)translator.FastGetCSObj(L, 1);
 				if(gen_param_count == 1) 
 				{
