@@ -31,9 +31,9 @@ public class IAPManager : MonoBehaviour, IStoreListener
 					gameObject = new GameObject("_IAPManager_");
 					DontDestroyOnLoad(gameObject);
 				}
-				// Adds a new component even when the named object already exists, so the lookup
-				// only reuses the GameObject, not an existing IAPManager.
-				_Instance = gameObject.AddComponent<IAPManager>();
+				_Instance = gameObject.GetComponent<IAPManager>();
+				if (_Instance == null)
+					_Instance = gameObject.AddComponent<IAPManager>();
 			}
 			return _Instance;
 		}

@@ -129,10 +129,12 @@ public class ServicesTests : IDisposable
     }
 
     [Fact]
-    public void QuickSDKMgrReusesTheComponentOnAnObjectOfItsName()
+    public void ManagersReuseTheComponentOnAnObjectOfTheirName()
     {
         var placed = new GameObject("_QuickSDKMgr_").AddComponent<QuickSDKMgr>();
         Assert.Same(placed, QuickSDKMgr.Instance);
+        var placedIap = new GameObject("_IAPManager_").AddComponent<IAPManager>();
+        Assert.Same(placedIap, IAPManager.Instance);
     }
 
     [Fact]
