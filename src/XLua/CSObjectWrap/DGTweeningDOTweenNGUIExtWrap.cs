@@ -30,7 +30,7 @@ namespace XLua.CSObjectWrap
             Utils.BeginClassRegister(typeof(DG.Tweening.DOTweenNGUIExt), L, new LuaDLL.lua_CSFunction(DGTweeningDOTweenNGUIExtWrap.__CreateInstance), 1, 0, 0);
             // The -4 stack index is tied to the table layout pushed by BeginClassRegister;
             // reordering these calls would attach the value to the wrong table.
-            Utils.RegisterObject(L, arg2, -4, "UnderlyingSystemType", typeof(DG.Tweening.DOTweenNGUIExt));
+            Utils.RegisterObject(L, arg2, Utils.CLS_IDX, "UnderlyingSystemType", typeof(DG.Tweening.DOTweenNGUIExt));
             Utils.EndClassRegister(typeof(DG.Tweening.DOTweenNGUIExt), L, arg2);
         }
     }

@@ -10,19 +10,19 @@ namespace XLua.CSObjectWrap
             ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
             Utils.BeginObjectRegister(typeof(KEngine.KCrypt), L, translator, 0, 4, 1, 1, -1);
 
-            Utils.RegisterFunc(L, -3, "EncryptDESToBase64", _m_EncryptDESToBase64);
-            Utils.RegisterFunc(L, -3, "EncryptDES", _m_EncryptDES);
-            Utils.RegisterFunc(L, -3, "DecryptDESFromBase64", _m_DecryptDESFromBase64);
-            Utils.RegisterFunc(L, -3, "DecryptDES", _m_DecryptDES);
+            Utils.RegisterFunc(L, Utils.METHOD_IDX, "EncryptDESToBase64", _m_EncryptDESToBase64);
+            Utils.RegisterFunc(L, Utils.METHOD_IDX, "EncryptDES", _m_EncryptDES);
+            Utils.RegisterFunc(L, Utils.METHOD_IDX, "DecryptDESFromBase64", _m_DecryptDESFromBase64);
+            Utils.RegisterFunc(L, Utils.METHOD_IDX, "DecryptDES", _m_DecryptDES);
 
-            Utils.RegisterFunc(L, -2, "CustomKeys", _g_get_CustomKeys);
+            Utils.RegisterFunc(L, Utils.GETTER_IDX, "CustomKeys", _g_get_CustomKeys);
 
-            Utils.RegisterFunc(L, -1, "CustomKeys", _s_set_CustomKeys);
+            Utils.RegisterFunc(L, Utils.SETTER_IDX, "CustomKeys", _s_set_CustomKeys);
 
             Utils.EndObjectRegister(typeof(KEngine.KCrypt), L, translator, null, null, null, null, null);
 
             Utils.BeginClassRegister(typeof(KEngine.KCrypt), L, __CreateInstance, 1, 0, 0);
-            Utils.RegisterObject(L, translator, -4, "UnderlyingSystemType", typeof(KEngine.KCrypt));
+            Utils.RegisterObject(L, translator, Utils.CLS_IDX, "UnderlyingSystemType", typeof(KEngine.KCrypt));
             Utils.EndClassRegister(typeof(KEngine.KCrypt), L, translator);
         }
 

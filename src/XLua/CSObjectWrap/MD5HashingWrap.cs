@@ -22,10 +22,10 @@ namespace XLua.CSObjectWrap
             Utils.EndObjectRegister(typeof(MD5Hashing), L, translator, null, null, null, null, null);
             // Four class-level entries: three static functions plus UnderlyingSystemType.
             Utils.BeginClassRegister(typeof(MD5Hashing), L, new lua_CSFunction(MD5HashingWrap.__CreateInstance), 4, 0, 0);
-            Utils.RegisterFunc(L, -4, "HashString", new lua_CSFunction(MD5HashingWrap._m_HashString_xlua_st_));
-            Utils.RegisterFunc(L, -4, "HashFile", new lua_CSFunction(MD5HashingWrap._m_HashFile_xlua_st_));
-            Utils.RegisterFunc(L, -4, "HashBytes", new lua_CSFunction(MD5HashingWrap._m_HashBytes_xlua_st_));
-            Utils.RegisterObject(L, translator, -4, "UnderlyingSystemType", typeof(MD5Hashing));
+            Utils.RegisterFunc(L, Utils.CLS_IDX, "HashString", new lua_CSFunction(MD5HashingWrap._m_HashString_xlua_st_));
+            Utils.RegisterFunc(L, Utils.CLS_IDX, "HashFile", new lua_CSFunction(MD5HashingWrap._m_HashFile_xlua_st_));
+            Utils.RegisterFunc(L, Utils.CLS_IDX, "HashBytes", new lua_CSFunction(MD5HashingWrap._m_HashBytes_xlua_st_));
+            Utils.RegisterObject(L, translator, Utils.CLS_IDX, "UnderlyingSystemType", typeof(MD5Hashing));
             Utils.EndClassRegister(typeof(MD5Hashing), L, translator);
         }
 

@@ -26,9 +26,9 @@ namespace XLua.CSObjectWrap
             // The 3 reserves room for the three class entries registered below: Initialize,
             // ClearTransactionLog and UnderlyingSystemType.
             Utils.BeginClassRegister(typeof(UnityEngine.Purchasing.UnityPurchasing), L, __CreateInstance, 3, 0, 0);
-            Utils.RegisterFunc(L, -4, "Initialize", _m_Initialize_xlua_st_);
-            Utils.RegisterFunc(L, -4, "ClearTransactionLog", _m_ClearTransactionLog_xlua_st_);
-            Utils.RegisterObject(L, ObjectTranslator0, -4, "UnderlyingSystemType", typeof(UnityEngine.Purchasing.UnityPurchasing));
+            Utils.RegisterFunc(L, Utils.CLS_IDX, "Initialize", _m_Initialize_xlua_st_);
+            Utils.RegisterFunc(L, Utils.CLS_IDX, "ClearTransactionLog", _m_ClearTransactionLog_xlua_st_);
+            Utils.RegisterObject(L, ObjectTranslator0, Utils.CLS_IDX, "UnderlyingSystemType", typeof(UnityEngine.Purchasing.UnityPurchasing));
             Utils.EndClassRegister(typeof(UnityEngine.Purchasing.UnityPurchasing), L, ObjectTranslator0);
         }
         [MonoPInvokeCallback(typeof(XLua.LuaDLL.lua_CSFunction))]

@@ -18,41 +18,41 @@ namespace XLua.CSObjectWrap
 			
 			// Index -3 is the method table left on the stack by BeginObjectRegister. Upgrade is
 			// the only instance method exposed to Lua.
-			Utils.RegisterFunc(L, -3, "Upgrade", _m_Upgrade);
+			Utils.RegisterFunc(L, Utils.METHOD_IDX, "Upgrade", _m_Upgrade);
 			
 			// Index -2 is the getter table, so each of these names is read like a field from Lua,
 			// for example font.material.
-			Utils.RegisterFunc(L, -2, "bmFont", _g_get_bmFont);
-            Utils.RegisterFunc(L, -2, "material", _g_get_material);
-            Utils.RegisterFunc(L, -2, "texture", _g_get_texture);
-            Utils.RegisterFunc(L, -2, "gradientTexture", _g_get_gradientTexture);
-            Utils.RegisterFunc(L, -2, "dupeCaps", _g_get_dupeCaps);
-            Utils.RegisterFunc(L, -2, "flipTextureY", _g_get_flipTextureY);
-            Utils.RegisterFunc(L, -2, "proxyFont", _g_get_proxyFont);
-            Utils.RegisterFunc(L, -2, "sizeDef", _g_get_sizeDef);
-            Utils.RegisterFunc(L, -2, "gradientCount", _g_get_gradientCount);
-            Utils.RegisterFunc(L, -2, "manageMaterial", _g_get_manageMaterial);
-            Utils.RegisterFunc(L, -2, "loadable", _g_get_loadable);
-            Utils.RegisterFunc(L, -2, "charPadX", _g_get_charPadX);
-            Utils.RegisterFunc(L, -2, "data", _g_get_data);
-            Utils.RegisterFunc(L, -2, "version", _g_get_version);
+			Utils.RegisterFunc(L, Utils.GETTER_IDX, "bmFont", _g_get_bmFont);
+            Utils.RegisterFunc(L, Utils.GETTER_IDX, "material", _g_get_material);
+            Utils.RegisterFunc(L, Utils.GETTER_IDX, "texture", _g_get_texture);
+            Utils.RegisterFunc(L, Utils.GETTER_IDX, "gradientTexture", _g_get_gradientTexture);
+            Utils.RegisterFunc(L, Utils.GETTER_IDX, "dupeCaps", _g_get_dupeCaps);
+            Utils.RegisterFunc(L, Utils.GETTER_IDX, "flipTextureY", _g_get_flipTextureY);
+            Utils.RegisterFunc(L, Utils.GETTER_IDX, "proxyFont", _g_get_proxyFont);
+            Utils.RegisterFunc(L, Utils.GETTER_IDX, "sizeDef", _g_get_sizeDef);
+            Utils.RegisterFunc(L, Utils.GETTER_IDX, "gradientCount", _g_get_gradientCount);
+            Utils.RegisterFunc(L, Utils.GETTER_IDX, "manageMaterial", _g_get_manageMaterial);
+            Utils.RegisterFunc(L, Utils.GETTER_IDX, "loadable", _g_get_loadable);
+            Utils.RegisterFunc(L, Utils.GETTER_IDX, "charPadX", _g_get_charPadX);
+            Utils.RegisterFunc(L, Utils.GETTER_IDX, "data", _g_get_data);
+            Utils.RegisterFunc(L, Utils.GETTER_IDX, "version", _g_get_version);
             
 			// Index -1 is the setter table. Every getter name has a matching setter with the same
 			// key, so assignment from Lua, such as font.version = 3, reaches the C# field.
-			Utils.RegisterFunc(L, -1, "bmFont", _s_set_bmFont);
-            Utils.RegisterFunc(L, -1, "material", _s_set_material);
-            Utils.RegisterFunc(L, -1, "texture", _s_set_texture);
-            Utils.RegisterFunc(L, -1, "gradientTexture", _s_set_gradientTexture);
-            Utils.RegisterFunc(L, -1, "dupeCaps", _s_set_dupeCaps);
-            Utils.RegisterFunc(L, -1, "flipTextureY", _s_set_flipTextureY);
-            Utils.RegisterFunc(L, -1, "proxyFont", _s_set_proxyFont);
-            Utils.RegisterFunc(L, -1, "sizeDef", _s_set_sizeDef);
-            Utils.RegisterFunc(L, -1, "gradientCount", _s_set_gradientCount);
-            Utils.RegisterFunc(L, -1, "manageMaterial", _s_set_manageMaterial);
-            Utils.RegisterFunc(L, -1, "loadable", _s_set_loadable);
-            Utils.RegisterFunc(L, -1, "charPadX", _s_set_charPadX);
-            Utils.RegisterFunc(L, -1, "data", _s_set_data);
-            Utils.RegisterFunc(L, -1, "version", _s_set_version);
+			Utils.RegisterFunc(L, Utils.SETTER_IDX, "bmFont", _s_set_bmFont);
+            Utils.RegisterFunc(L, Utils.SETTER_IDX, "material", _s_set_material);
+            Utils.RegisterFunc(L, Utils.SETTER_IDX, "texture", _s_set_texture);
+            Utils.RegisterFunc(L, Utils.SETTER_IDX, "gradientTexture", _s_set_gradientTexture);
+            Utils.RegisterFunc(L, Utils.SETTER_IDX, "dupeCaps", _s_set_dupeCaps);
+            Utils.RegisterFunc(L, Utils.SETTER_IDX, "flipTextureY", _s_set_flipTextureY);
+            Utils.RegisterFunc(L, Utils.SETTER_IDX, "proxyFont", _s_set_proxyFont);
+            Utils.RegisterFunc(L, Utils.SETTER_IDX, "sizeDef", _s_set_sizeDef);
+            Utils.RegisterFunc(L, Utils.SETTER_IDX, "gradientCount", _s_set_gradientCount);
+            Utils.RegisterFunc(L, Utils.SETTER_IDX, "manageMaterial", _s_set_manageMaterial);
+            Utils.RegisterFunc(L, Utils.SETTER_IDX, "loadable", _s_set_loadable);
+            Utils.RegisterFunc(L, Utils.SETTER_IDX, "charPadX", _s_set_charPadX);
+            Utils.RegisterFunc(L, Utils.SETTER_IDX, "data", _s_set_data);
+            Utils.RegisterFunc(L, Utils.SETTER_IDX, "version", _s_set_version);
             
 			Utils.EndObjectRegister(type, L, translator, null, null, null, null, null);
 
@@ -63,13 +63,13 @@ namespace XLua.CSObjectWrap
 			
             // Index -4 is the class table itself. This exposes the System.Type object to Lua as a
             // plain value rather than as an accessor.
-            Utils.RegisterObject(L, translator, -4, "UnderlyingSystemType", type);
+            Utils.RegisterObject(L, translator, Utils.CLS_IDX, "UnderlyingSystemType", type);
 			
             // CURRENT_VERSION is static, so it sits on the class table and is read as
             // tk2dFont.CURRENT_VERSION, not through an instance.
-            Utils.RegisterFunc(L, -2, "CURRENT_VERSION", _g_get_CURRENT_VERSION);
+            Utils.RegisterFunc(L, Utils.CLS_GETTER_IDX, "CURRENT_VERSION", _g_get_CURRENT_VERSION);
             
-			Utils.RegisterFunc(L, -1, "CURRENT_VERSION", _s_set_CURRENT_VERSION);
+			Utils.RegisterFunc(L, Utils.CLS_SETTER_IDX, "CURRENT_VERSION", _s_set_CURRENT_VERSION);
             
 			// Registration ends here; after this point Lua can create instances and reach the
 			// members listed above.
