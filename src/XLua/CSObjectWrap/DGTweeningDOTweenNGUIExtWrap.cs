@@ -27,7 +27,7 @@ namespace XLua.CSObjectWrap
             // the null tables passed to EndObjectRegister.
             Utils.BeginObjectRegister(typeof(DG.Tweening.DOTweenNGUIExt), L, arg2, 0, 0, 0, 0, -1);
             Utils.EndObjectRegister(typeof(DG.Tweening.DOTweenNGUIExt), L, arg2, null, null, null, null, null);
-            Utils.BeginClassRegister(typeof(DG.Tweening.DOTweenNGUIExt), L, new LuaDLL.lua_CSFunction(DGTweeningDOTweenNGUIExtWrap.__CreateInstance), 1, 0, 0);
+            Utils.BeginClassRegister(typeof(DG.Tweening.DOTweenNGUIExt), L, __CreateInstance, 1, 0, 0);
             // The -4 stack index is tied to the table layout pushed by BeginClassRegister;
             // reordering these calls would attach the value to the wrong table.
             Utils.RegisterObject(L, arg2, Utils.CLS_IDX, "UnderlyingSystemType", typeof(DG.Tweening.DOTweenNGUIExt));

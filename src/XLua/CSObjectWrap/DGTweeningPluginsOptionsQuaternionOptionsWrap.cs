@@ -14,7 +14,7 @@ namespace XLua.CSObjectWrap
 			    null, null, null);
 
 		    // The class table holds one field, UnderlyingSystemType, which is registered next.
-		    Utils.BeginClassRegister(type, L, DGTweeningPluginsOptionsQuaternionOptionsWrap.__CreateInstance, 1, 0, 0);
+		    Utils.BeginClassRegister(type, L, __CreateInstance, 1, 0, 0);
 			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "UnderlyingSystemType", typeof(DG.Tweening.Plugins.Options.QuaternionOptions));
 			
 			Utils.EndClassRegister(type, L, translator);

@@ -17,11 +17,11 @@ namespace XLua.CSObjectWrap
             Utils.BeginObjectRegister(typeof(DG.Tweening.Plugins.Options.UintOptions), L, translator, 0, 0, 1, 1, -1);
             // Getters go into the table at -2 and setters into the one at -1, so the same field
             // name is registered once in each.
-            Utils.RegisterFunc(L, Utils.GETTER_IDX, "isNegativeChangeValue", (XLua.LuaDLL.lua_CSFunction)_g_get_isNegativeChangeValue);
-            Utils.RegisterFunc(L, Utils.SETTER_IDX, "isNegativeChangeValue", (XLua.LuaDLL.lua_CSFunction)_s_set_isNegativeChangeValue);
+            Utils.RegisterFunc(L, Utils.GETTER_IDX, "isNegativeChangeValue", _g_get_isNegativeChangeValue);
+            Utils.RegisterFunc(L, Utils.SETTER_IDX, "isNegativeChangeValue", _s_set_isNegativeChangeValue);
             Utils.EndObjectRegister(typeof(DG.Tweening.Plugins.Options.UintOptions), L, translator, null, null,
 			    null, null, null);
-            Utils.BeginClassRegister(typeof(DG.Tweening.Plugins.Options.UintOptions), L, (XLua.LuaDLL.lua_CSFunction)__CreateInstance, 1, 0, 0);
+            Utils.BeginClassRegister(typeof(DG.Tweening.Plugins.Options.UintOptions), L, __CreateInstance, 1, 0, 0);
             Utils.RegisterObject(L, translator, Utils.CLS_IDX, "UnderlyingSystemType", typeof(DG.Tweening.Plugins.Options.UintOptions));
             Utils.EndClassRegister(typeof(DG.Tweening.Plugins.Options.UintOptions), L, translator);
         }

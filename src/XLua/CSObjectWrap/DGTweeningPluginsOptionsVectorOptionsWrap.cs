@@ -15,13 +15,13 @@ namespace XLua.CSObjectWrap
         public static void __Register(System.IntPtr L)  {
             ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
             Utils.BeginObjectRegister(typeof(DG.Tweening.Plugins.Options.VectorOptions), L, translator, 0, 0, 2, 2, -1);
-            Utils.RegisterFunc(L, Utils.GETTER_IDX, "axisConstraint", (XLua.LuaDLL.lua_CSFunction)_g_get_axisConstraint);
-            Utils.RegisterFunc(L, Utils.GETTER_IDX, "snapping", (XLua.LuaDLL.lua_CSFunction)_g_get_snapping);
-            Utils.RegisterFunc(L, Utils.SETTER_IDX, "axisConstraint", (XLua.LuaDLL.lua_CSFunction)_s_set_axisConstraint);
-            Utils.RegisterFunc(L, Utils.SETTER_IDX, "snapping", (XLua.LuaDLL.lua_CSFunction)_s_set_snapping);
+            Utils.RegisterFunc(L, Utils.GETTER_IDX, "axisConstraint", _g_get_axisConstraint);
+            Utils.RegisterFunc(L, Utils.GETTER_IDX, "snapping", _g_get_snapping);
+            Utils.RegisterFunc(L, Utils.SETTER_IDX, "axisConstraint", _s_set_axisConstraint);
+            Utils.RegisterFunc(L, Utils.SETTER_IDX, "snapping", _s_set_snapping);
             Utils.EndObjectRegister(typeof(DG.Tweening.Plugins.Options.VectorOptions), L, translator, null, null,
 			    null, null, null);
-            Utils.BeginClassRegister(typeof(DG.Tweening.Plugins.Options.VectorOptions), L, (XLua.LuaDLL.lua_CSFunction)__CreateInstance, 1, 0, 0);
+            Utils.BeginClassRegister(typeof(DG.Tweening.Plugins.Options.VectorOptions), L, __CreateInstance, 1, 0, 0);
             Utils.RegisterObject(L, translator, Utils.CLS_IDX, "UnderlyingSystemType", typeof(DG.Tweening.Plugins.Options.VectorOptions));
             Utils.EndClassRegister(typeof(DG.Tweening.Plugins.Options.VectorOptions), L, translator);
         }

@@ -24,15 +24,15 @@ namespace XLua.CSObjectWrap
             Utils.BeginObjectRegister(typeof(LuaBehaviour), L, translator, 0, 1, 2, 2, -1);
             // Index -3 targets the method table, -2 the getter table and -1 the setter table left
             // on the stack by BeginObjectRegister.
-            Utils.RegisterFunc(L, Utils.METHOD_IDX, "Setup", new lua_CSFunction(LuaBehaviourWrap._m_Setup));
-            Utils.RegisterFunc(L, Utils.GETTER_IDX, "textAsset", new lua_CSFunction(LuaBehaviourWrap._g_get_textAsset));
-            Utils.RegisterFunc(L, Utils.GETTER_IDX, "injections", new lua_CSFunction(LuaBehaviourWrap._g_get_injections));
-            Utils.RegisterFunc(L, Utils.SETTER_IDX, "textAsset", new lua_CSFunction(LuaBehaviourWrap._s_set_textAsset));
-            Utils.RegisterFunc(L, Utils.SETTER_IDX, "injections", new lua_CSFunction(LuaBehaviourWrap._s_set_injections));
+            Utils.RegisterFunc(L, Utils.METHOD_IDX, "Setup", _m_Setup);
+            Utils.RegisterFunc(L, Utils.GETTER_IDX, "textAsset", _g_get_textAsset);
+            Utils.RegisterFunc(L, Utils.GETTER_IDX, "injections", _g_get_injections);
+            Utils.RegisterFunc(L, Utils.SETTER_IDX, "textAsset", _s_set_textAsset);
+            Utils.RegisterFunc(L, Utils.SETTER_IDX, "injections", _s_set_injections);
             Utils.EndObjectRegister(typeof(LuaBehaviour), L, translator, null, null, null, null, null);
             // The class table gets one entry, UnderlyingSystemType, and no static getters or
             // setters.
-            Utils.BeginClassRegister(typeof(LuaBehaviour), L, new lua_CSFunction(LuaBehaviourWrap.__CreateInstance), 1, 0, 0);
+            Utils.BeginClassRegister(typeof(LuaBehaviour), L, __CreateInstance, 1, 0, 0);
             Utils.RegisterObject(L, translator, Utils.CLS_IDX, "UnderlyingSystemType", typeof(LuaBehaviour));
             Utils.EndClassRegister(typeof(LuaBehaviour), L, translator);
         }

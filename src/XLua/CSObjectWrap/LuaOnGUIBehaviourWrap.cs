@@ -20,9 +20,9 @@ namespace XLua.CSObjectWrap
             ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
             // One method and no getters or setters, matching the single registration below.
             Utils.BeginObjectRegister(typeof(LuaOnGUIBehaviour), L, translator, 0, 1, 0, 0, -1);
-            Utils.RegisterFunc(L, Utils.METHOD_IDX, "Setup", new lua_CSFunction(LuaOnGUIBehaviourWrap._m_Setup));
+            Utils.RegisterFunc(L, Utils.METHOD_IDX, "Setup", _m_Setup);
             Utils.EndObjectRegister(typeof(LuaOnGUIBehaviour), L, translator, null, null, null, null, null);
-            Utils.BeginClassRegister(typeof(LuaOnGUIBehaviour), L, new lua_CSFunction(LuaOnGUIBehaviourWrap.__CreateInstance), 1, 0, 0);
+            Utils.BeginClassRegister(typeof(LuaOnGUIBehaviour), L, __CreateInstance, 1, 0, 0);
             Utils.RegisterObject(L, translator, Utils.CLS_IDX, "UnderlyingSystemType", typeof(LuaOnGUIBehaviour));
             Utils.EndClassRegister(typeof(LuaOnGUIBehaviour), L, translator);
         }

@@ -21,10 +21,10 @@ namespace XLua.CSObjectWrap
             Utils.BeginObjectRegister(typeof(MD5Hashing), L, translator, 0, 0, 0, 0, -1);
             Utils.EndObjectRegister(typeof(MD5Hashing), L, translator, null, null, null, null, null);
             // Four class-level entries: three static functions plus UnderlyingSystemType.
-            Utils.BeginClassRegister(typeof(MD5Hashing), L, new lua_CSFunction(MD5HashingWrap.__CreateInstance), 4, 0, 0);
-            Utils.RegisterFunc(L, Utils.CLS_IDX, "HashString", new lua_CSFunction(MD5HashingWrap._m_HashString_xlua_st_));
-            Utils.RegisterFunc(L, Utils.CLS_IDX, "HashFile", new lua_CSFunction(MD5HashingWrap._m_HashFile_xlua_st_));
-            Utils.RegisterFunc(L, Utils.CLS_IDX, "HashBytes", new lua_CSFunction(MD5HashingWrap._m_HashBytes_xlua_st_));
+            Utils.BeginClassRegister(typeof(MD5Hashing), L, __CreateInstance, 4, 0, 0);
+            Utils.RegisterFunc(L, Utils.CLS_IDX, "HashString", _m_HashString_xlua_st_);
+            Utils.RegisterFunc(L, Utils.CLS_IDX, "HashFile", _m_HashFile_xlua_st_);
+            Utils.RegisterFunc(L, Utils.CLS_IDX, "HashBytes", _m_HashBytes_xlua_st_);
             Utils.RegisterObject(L, translator, Utils.CLS_IDX, "UnderlyingSystemType", typeof(MD5Hashing));
             Utils.EndClassRegister(typeof(MD5Hashing), L, translator);
         }

@@ -23,14 +23,14 @@ namespace XLua.CSObjectWrap
             Utils.EndObjectRegister(typeof(NGUIDebug), L, translator, null, null, null, null, null);
             // Five static functions including UnderlyingSystemType, one static getter and one
             // static setter, matching the registrations that follow.
-            Utils.BeginClassRegister(typeof(NGUIDebug), L, new lua_CSFunction(NGUIDebugWrap.__CreateInstance), 5, 1, 1);
-            Utils.RegisterFunc(L, Utils.CLS_IDX, "CreateInstance", new lua_CSFunction(NGUIDebugWrap._m_CreateInstance_xlua_st_));
-            Utils.RegisterFunc(L, Utils.CLS_IDX, "Log", new lua_CSFunction(NGUIDebugWrap._m_Log_xlua_st_));
-            Utils.RegisterFunc(L, Utils.CLS_IDX, "Clear", new lua_CSFunction(NGUIDebugWrap._m_Clear_xlua_st_));
-            Utils.RegisterFunc(L, Utils.CLS_IDX, "DrawBounds", new lua_CSFunction(NGUIDebugWrap._m_DrawBounds_xlua_st_));
+            Utils.BeginClassRegister(typeof(NGUIDebug), L, __CreateInstance, 5, 1, 1);
+            Utils.RegisterFunc(L, Utils.CLS_IDX, "CreateInstance", _m_CreateInstance_xlua_st_);
+            Utils.RegisterFunc(L, Utils.CLS_IDX, "Log", _m_Log_xlua_st_);
+            Utils.RegisterFunc(L, Utils.CLS_IDX, "Clear", _m_Clear_xlua_st_);
+            Utils.RegisterFunc(L, Utils.CLS_IDX, "DrawBounds", _m_DrawBounds_xlua_st_);
             Utils.RegisterObject(L, translator, Utils.CLS_IDX, "UnderlyingSystemType", typeof(NGUIDebug));
-            Utils.RegisterFunc(L, Utils.CLS_GETTER_IDX, "debugRaycast", new lua_CSFunction(NGUIDebugWrap._g_get_debugRaycast));
-            Utils.RegisterFunc(L, Utils.CLS_SETTER_IDX, "debugRaycast", new lua_CSFunction(NGUIDebugWrap._s_set_debugRaycast));
+            Utils.RegisterFunc(L, Utils.CLS_GETTER_IDX, "debugRaycast", _g_get_debugRaycast);
+            Utils.RegisterFunc(L, Utils.CLS_SETTER_IDX, "debugRaycast", _s_set_debugRaycast);
             Utils.EndClassRegister(typeof(NGUIDebug), L, translator);
         }
 
