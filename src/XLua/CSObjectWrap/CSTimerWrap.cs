@@ -15,11 +15,6 @@ namespace XLua.CSObjectWrap
     using Utils = XLua.Utils;
     public class CSTimerWrap 
     {
-		
-        public CSTimerWrap()
-        {
-		}
-		
         public static void __Register(System.IntPtr L)
         {
             ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);

@@ -6,12 +6,6 @@ namespace XLua.CSObjectWrap
 
     public class DGTweeningDOTweenNGUIExtWrap
     {
-        private static LuaDLL.lua_CSFunction cachedFunction;
-
-        public DGTweeningDOTweenNGUIExtWrap()
-        {
-        }
-
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         private static int __CreateInstance(IntPtr L)
         {

@@ -5,9 +5,6 @@ namespace XLua.CSObjectWrap
 {
     public class DGTweeningPluginsOptionsUintOptionsWrap
     {
-        public DGTweeningPluginsOptionsUintOptionsWrap() {
-        }
-        
         /// <summary>
         /// The trailing counts passed to BeginObjectRegister size the tables filled below: one
         /// getter and one setter. Change them together with the RegisterFunc calls.

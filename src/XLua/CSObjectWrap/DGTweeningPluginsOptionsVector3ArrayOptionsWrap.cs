@@ -5,9 +5,6 @@ namespace XLua.CSObjectWrap
 {
     public class DGTweeningPluginsOptionsVector3ArrayOptionsWrap
     {
-        public DGTweeningPluginsOptionsVector3ArrayOptionsWrap() {
-        }
-        
         /// <summary>
         /// Two fields are exposed, so BeginObjectRegister gets 2, 2 for the getter and setter
         /// tables. Keep those counts in step with the four RegisterFunc calls, which fill -2 with

@@ -5,9 +5,6 @@ namespace XLua.CSObjectWrap
 {
     public class DGTweeningPluginsOptionsVectorOptionsWrap
     {
-        public DGTweeningPluginsOptionsVectorOptionsWrap() {
-        }
-        
         /// <summary>
         /// Getters land in the table at -2 and setters in the one at -1. The 2, 2 passed to
         /// BeginObjectRegister must match how many of each are registered below.

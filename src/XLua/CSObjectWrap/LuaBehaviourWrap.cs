@@ -12,10 +12,6 @@ namespace XLua.CSObjectWrap
     /// </summary>
     public class LuaBehaviourWrap
     {
-        public LuaBehaviourWrap()
-        {
-        }
-
         public static void __Register(IntPtr L)
         {
             ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);

@@ -11,10 +11,6 @@ namespace XLua.CSObjectWrap
     /// </summary>
     public class MD5HashingWrap
     {
-        public MD5HashingWrap()
-        {
-        }
-
         public static void __Register(IntPtr L)
         {
             ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);

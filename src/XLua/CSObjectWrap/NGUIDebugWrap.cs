@@ -12,10 +12,6 @@ namespace XLua.CSObjectWrap
     /// </summary>
     public class NGUIDebugWrap
     {
-        public NGUIDebugWrap()
-        {
-        }
-
         public static void __Register(IntPtr L)
         {
             ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);

@@ -18,11 +18,6 @@ namespace XLua.CSObjectWrap
 
     public class UnityEnginePurchasingConfigurationBuilderWrap
     {
-        
-        
-        private static LuaCSFunction callbackSlot0;private static LuaCSFunction callbackSlot1;private static LuaCSFunction callbackSlot2;private static LuaCSFunction callbackSlot3;private static LuaCSFunction callbackSlot4;private static LuaCSFunction callbackSlot5;private static LuaCSFunction callbackSlot6;public UnityEnginePurchasingConfigurationBuilderWrap()
-        {
-        }
         public static void __Register(RealStatePtr L)
         {
           ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);

@@ -11,11 +11,6 @@ namespace XLua.CSObjectWrap
     /// </summary>
     public class UnityEnginePurchasingIExtensionProviderWrap 
     {
-        
-        public UnityEnginePurchasingIExtensionProviderWrap()
-		{
-		}
-		
         public static void __Register(RealStatePtr L)
         {
             ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);

@@ -12,11 +12,6 @@ namespace XLua.CSObjectWrap
     /// </summary>
     public class UnityEnginePurchasingIStoreControllerWrap 
     {
-        
-        public UnityEnginePurchasingIStoreControllerWrap()
-		{
-		}
-		
         public static void __Register(RealStatePtr L)
         {
             ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);

@@ -10,11 +10,6 @@ namespace XLua.CSObjectWrap
     /// </summary>
     public class UnityEnginePurchasingIStoreListenerWrap 
     {
-        
-        public UnityEnginePurchasingIStoreListenerWrap()
-		{
-		}
-		
         public static void __Register(RealStatePtr L)
         {
             ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);

@@ -14,12 +14,6 @@ namespace XLua.CSObjectWrap
     /// </summary>
     public class UnityEnginePurchasingProductWrap 
     {
-        public UnityEnginePurchasingProductWrap()
-        {
-        }
-		
-        
-        
         public static void __Register(IntPtr L)
         {
 			ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);

@@ -13,12 +13,6 @@ namespace XLua.CSObjectWrap
     /// </summary>
     public class UnityEnginePurchasingPurchaseEventArgsWrap 
     {
-        public UnityEnginePurchasingPurchaseEventArgsWrap()
-        {
-        }
-		
-        
-        
         public static void __Register(IntPtr L)
         {
 			ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);

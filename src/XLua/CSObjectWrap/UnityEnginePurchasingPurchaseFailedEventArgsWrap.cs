@@ -14,12 +14,6 @@ namespace XLua.CSObjectWrap
     /// </summary>
     public class UnityEnginePurchasingPurchaseFailedEventArgsWrap 
     {
-        public UnityEnginePurchasingPurchaseFailedEventArgsWrap()
-        {
-        }
-		
-        
-        
         public static void __Register(IntPtr L)
         {
 			ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);

@@ -10,12 +10,6 @@ namespace XLua.CSObjectWrap
     /// </summary>
     public class UnityEnginePurchasingUnityPurchasingWrap 
     {
-        private static XLua.LuaDLL.lua_CSFunction callbackCache0;
-        private static XLua.LuaDLL.lua_CSFunction callbackCache1;
-        private static XLua.LuaDLL.lua_CSFunction callbackCache2;
-        public UnityEnginePurchasingUnityPurchasingWrap()
-        {
-        }
         public static void __Register(System.IntPtr L)
         {
             ObjectTranslator ObjectTranslator0 = ObjectTranslatorPool.Instance.Find(L);

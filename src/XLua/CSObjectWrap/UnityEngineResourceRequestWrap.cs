@@ -5,8 +5,6 @@ namespace XLua.CSObjectWrap
 {
     public class UnityEngineResourceRequestWrap 
     {
-		private static XLua.LuaDLL.lua_CSFunction reservedCallbackA = null;
-        private static XLua.LuaDLL.lua_CSFunction reservedCallbackB = null;
         public static void __Register(System.IntPtr L)
         {
 			ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);

@@ -6,23 +6,6 @@ namespace XLua.CSObjectWrap
 {
     public class tk2dClippedSpriteWrap 
     {
-		private static XLua.LuaDLL.lua_CSFunction cachedFunction1; 
-		private static XLua.LuaDLL.lua_CSFunction cachedFunction2; 
-		private static XLua.LuaDLL.lua_CSFunction cachedFunction3; 
-		private static XLua.LuaDLL.lua_CSFunction cachedFunction4; 
-		private static XLua.LuaDLL.lua_CSFunction cachedFunction5; 
-		private static XLua.LuaDLL.lua_CSFunction cachedFunction6; 
-		private static XLua.LuaDLL.lua_CSFunction cachedFunction7; 
-		private static XLua.LuaDLL.lua_CSFunction cachedFunction8; 
-		private static XLua.LuaDLL.lua_CSFunction cachedFunction9; 
-		private static XLua.LuaDLL.lua_CSFunction cachedFunction10; 
-		private static XLua.LuaDLL.lua_CSFunction cachedFunction11; 
-		private static XLua.LuaDLL.lua_CSFunction cachedFunction12; 
-		private static XLua.LuaDLL.lua_CSFunction cachedFunction13; 
-		private static XLua.LuaDLL.lua_CSFunction cachedFunction14; 
-		private static XLua.LuaDLL.lua_CSFunction cachedFunction15; 
-		
-		
         /// <summary>
         /// Registers the instance members and the class table for tk2dClippedSprite on the Lua
         /// state L. The counts passed to BeginObjectRegister (2 methods, 6 getters, 6 setters) and
