@@ -16,16 +16,16 @@ namespace XLua.CSObjectWrap
 
         public static void __Register(IntPtr L)
         {
-            ObjectTranslator arg2 = ObjectTranslatorPool.Instance.Find(L);
+            ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
             // Zero counts here mean no instance methods, getters or setters are exposed, matching
             // the null tables passed to EndObjectRegister.
-            Utils.BeginObjectRegister(typeof(DG.Tweening.DOTweenNGUIExt), L, arg2, 0, 0, 0, 0, -1);
-            Utils.EndObjectRegister(typeof(DG.Tweening.DOTweenNGUIExt), L, arg2, null, null, null, null, null);
+            Utils.BeginObjectRegister(typeof(DG.Tweening.DOTweenNGUIExt), L, translator, 0, 0, 0, 0, -1);
+            Utils.EndObjectRegister(typeof(DG.Tweening.DOTweenNGUIExt), L, translator, null, null, null, null, null);
             Utils.BeginClassRegister(typeof(DG.Tweening.DOTweenNGUIExt), L, __CreateInstance, 1, 0, 0);
             // The -4 stack index is tied to the table layout pushed by BeginClassRegister;
             // reordering these calls would attach the value to the wrong table.
-            Utils.RegisterObject(L, arg2, Utils.CLS_IDX, "UnderlyingSystemType", typeof(DG.Tweening.DOTweenNGUIExt));
-            Utils.EndClassRegister(typeof(DG.Tweening.DOTweenNGUIExt), L, arg2);
+            Utils.RegisterObject(L, translator, Utils.CLS_IDX, "UnderlyingSystemType", typeof(DG.Tweening.DOTweenNGUIExt));
+            Utils.EndClassRegister(typeof(DG.Tweening.DOTweenNGUIExt), L, translator);
         }
     }
 }

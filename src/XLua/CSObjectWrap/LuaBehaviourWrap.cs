@@ -37,7 +37,6 @@ namespace XLua.CSObjectWrap
         private static int __CreateInstance(IntPtr L)
         {
             ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
-            int result;
             try
             {
                 // Only the class table itself is on the stack when Lua calls the constructor with
@@ -45,42 +44,36 @@ namespace XLua.CSObjectWrap
                 // the argument error.
                 if (LuaAPI.lua_gettop(L) == 1)
                 {
-                    LuaBehaviour o = new LuaBehaviour();
-                    translator.Push(L, o);
-                    result = 1;
-                    return result;
+                    LuaBehaviour luaBehaviour = new LuaBehaviour();
+                    translator.Push(L, luaBehaviour);
+                    return 1;
                 }
             }
             catch (Exception e)
             {
-                result = LuaAPI.luaL_error(L, "c# exception:" + e);
-                return result;
+                return LuaAPI.luaL_error(L, "c# exception:" + e);
             }
             // Reached when the argument count did not match, not when construction threw.
-            result = LuaAPI.luaL_error(L, "invalid arguments to LuaBehaviour constructor!");
-            return result;
+            return LuaAPI.luaL_error(L, "invalid arguments to LuaBehaviour constructor!");
         }
 
         [MonoPInvokeCallback(typeof(lua_CSFunction))]
         private static int _m_Setup(IntPtr L)
         {
             ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
-            int result;
             try
             {
                 LuaBehaviour luaBehaviour = (LuaBehaviour)translator.FastGetCSObj(L, 1);
                 // A nil or missing second argument gives a null string to Setup.
                 string text = LuaAPI.lua_tostring(L, 2);
                 // Setup's boolean result is returned to Lua as the call's single value.
-                bool b = luaBehaviour.Setup(text);
-                LuaAPI.lua_pushboolean(L, b);
-                result = 1;
-                return result;
+                bool result = luaBehaviour.Setup(text);
+                LuaAPI.lua_pushboolean(L, result);
+                return 1;
             }
             catch (Exception e)
             {
-                result = LuaAPI.luaL_error(L, "c# exception:" + e);
-                return result;
+                return LuaAPI.luaL_error(L, "c# exception:" + e);
             }
         }
 
@@ -88,7 +81,6 @@ namespace XLua.CSObjectWrap
         private static int _g_get_textAsset(IntPtr L)
         {
             ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
-            int result;
             try
             {
                 LuaBehaviour luaBehaviour = (LuaBehaviour)translator.FastGetCSObj(L, 1);
@@ -96,19 +88,16 @@ namespace XLua.CSObjectWrap
             }
             catch (Exception e)
             {
-                result = LuaAPI.luaL_error(L, "c# exception:" + e);
-                return result;
+                return LuaAPI.luaL_error(L, "c# exception:" + e);
             }
             // Getters return one value, the field pushed above; setters return zero.
-            result = 1;
-            return result;
+            return 1;
         }
 
         [MonoPInvokeCallback(typeof(lua_CSFunction))]
         private static int _g_get_injections(IntPtr L)
         {
             ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
-            int result;
             try
             {
                 LuaBehaviour luaBehaviour = (LuaBehaviour)translator.FastGetCSObj(L, 1);
@@ -116,18 +105,15 @@ namespace XLua.CSObjectWrap
             }
             catch (Exception e)
             {
-                result = LuaAPI.luaL_error(L, "c# exception:" + e);
-                return result;
+                return LuaAPI.luaL_error(L, "c# exception:" + e);
             }
-            result = 1;
-            return result;
+            return 1;
         }
 
         [MonoPInvokeCallback(typeof(lua_CSFunction))]
         private static int _s_set_textAsset(IntPtr L)
         {
             ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
-            int result;
             try
             {
                 LuaBehaviour luaBehaviour = (LuaBehaviour)translator.FastGetCSObj(L, 1);
@@ -136,18 +122,15 @@ namespace XLua.CSObjectWrap
             }
             catch (Exception e)
             {
-                result = LuaAPI.luaL_error(L, "c# exception:" + e);
-                return result;
+                return LuaAPI.luaL_error(L, "c# exception:" + e);
             }
-            result = 0;
-            return result;
+            return 0;
         }
 
         [MonoPInvokeCallback(typeof(lua_CSFunction))]
         private static int _s_set_injections(IntPtr L)
         {
             ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
-            int result;
             try
             {
                 LuaBehaviour luaBehaviour = (LuaBehaviour)translator.FastGetCSObj(L, 1);
@@ -156,11 +139,9 @@ namespace XLua.CSObjectWrap
             }
             catch (Exception e)
             {
-                result = LuaAPI.luaL_error(L, "c# exception:" + e);
-                return result;
+                return LuaAPI.luaL_error(L, "c# exception:" + e);
             }
-            result = 0;
-            return result;
+            return 0;
         }
     }
 }

@@ -27,47 +27,40 @@ namespace XLua.CSObjectWrap
         private static int __CreateInstance(IntPtr L)
         {
             ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
-            int result;
             try
             {
                 // Only a call with no arguments from Lua constructs; any other count reports an
                 // argument error.
                 if (LuaAPI.lua_gettop(L) == 1)
                 {
-                    LuaOnGUIBehaviour o = new LuaOnGUIBehaviour();
-                    translator.Push(L, o);
-                    result = 1;
-                    return result;
+                    LuaOnGUIBehaviour luaOnGUIBehaviour = new LuaOnGUIBehaviour();
+                    translator.Push(L, luaOnGUIBehaviour);
+                    return 1;
                 }
             }
             catch (Exception e)
             {
-                result = LuaAPI.luaL_error(L, "c# exception:" + e);
-                return result;
+                return LuaAPI.luaL_error(L, "c# exception:" + e);
             }
-            result = LuaAPI.luaL_error(L, "invalid arguments to LuaOnGUIBehaviour constructor!");
-            return result;
+            return LuaAPI.luaL_error(L, "invalid arguments to LuaOnGUIBehaviour constructor!");
         }
 
         [MonoPInvokeCallback(typeof(lua_CSFunction))]
         private static int _m_Setup(IntPtr L)
         {
             ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
-            int result;
             try
             {
                 LuaOnGUIBehaviour luaOnGUIBehaviour = (LuaOnGUIBehaviour)translator.FastGetCSObj(L, 1);
                 // A nil second argument reaches Setup as null.
                 string text = LuaAPI.lua_tostring(L, 2);
-                bool b = luaOnGUIBehaviour.Setup(text);
-                LuaAPI.lua_pushboolean(L, b);
-                result = 1;
-                return result;
+                bool result = luaOnGUIBehaviour.Setup(text);
+                LuaAPI.lua_pushboolean(L, result);
+                return 1;
             }
             catch (Exception e)
             {
-                result = LuaAPI.luaL_error(L, "c# exception:" + e);
-                return result;
+                return LuaAPI.luaL_error(L, "c# exception:" + e);
             }
         }
     }

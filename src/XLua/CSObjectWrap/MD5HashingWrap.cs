@@ -36,84 +36,73 @@ namespace XLua.CSObjectWrap
         private static int _m_HashString_xlua_st_(IntPtr L)
         {
             ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
-            int num = LuaAPI.lua_gettop(L);
-            int result;
+            int paramCount = LuaAPI.lua_gettop(L);
             try
             {
                 // With one argument, the default-encoding overload is used; the argument must be
                 // nil or a string.
-                if (num == 1)
+                if (paramCount == 1)
                 {
                     // Nil is accepted, so the helper may receive a null string.
                     if (LuaAPI.lua_isnil(L, 1) || LuaAPI.lua_type(L, 1) == LuaTypes.LUA_TSTRING)
                     {
                         string text = LuaAPI.lua_tostring(L, 1);
-                        string text2 = MD5Hashing.HashString(text);
-                        LuaAPI.lua_pushstring(L, text2);
-                        result = 1;
-                        return result;
+                        string hash = MD5Hashing.HashString(text);
+                        LuaAPI.lua_pushstring(L, hash);
+                        return 1;
                     }
                 }
                 // With two arguments, the second must be assignable to Encoding to pick the
                 // encoding overload; other combinations fall through to the argument error.
-                if (num == 2 && (LuaAPI.lua_isnil(L, 1) || LuaAPI.lua_type(L, 1) == LuaTypes.LUA_TSTRING) && translator.Assignable<Encoding>(L, 2))
+                if (paramCount == 2 && (LuaAPI.lua_isnil(L, 1) || LuaAPI.lua_type(L, 1) == LuaTypes.LUA_TSTRING) && translator.Assignable<Encoding>(L, 2))
                 {
                     string text = LuaAPI.lua_tostring(L, 1);
                     Encoding encoding = (Encoding)translator.GetObject(L, 2, typeof(Encoding));
-                    string text2 = MD5Hashing.HashString(text, encoding);
-                    LuaAPI.lua_pushstring(L, text2);
-                    result = 1;
-                    return result;
+                    string hash = MD5Hashing.HashString(text, encoding);
+                    LuaAPI.lua_pushstring(L, hash);
+                    return 1;
                 }
             }
             catch (Exception e)
             {
-                result = LuaAPI.luaL_error(L, "c# exception:" + e);
-                return result;
+                return LuaAPI.luaL_error(L, "c# exception:" + e);
             }
-            result = LuaAPI.luaL_error(L, "invalid arguments to MD5Hashing.HashString!");
-            return result;
+            return LuaAPI.luaL_error(L, "invalid arguments to MD5Hashing.HashString!");
         }
 
         [MonoPInvokeCallback(typeof(lua_CSFunction))]
         private static int _m_HashFile_xlua_st_(IntPtr L)
         {
-            int result;
             try
             {
                 // No argument checks: a non-string first argument gives a null path, and any
                 // failure inside HashFile comes back as a Lua error.
                 string filePath = LuaAPI.lua_tostring(L, 1);
-                string text = MD5Hashing.HashFile(filePath);
-                LuaAPI.lua_pushstring(L, text);
-                result = 1;
-                return result;
+                string hash = MD5Hashing.HashFile(filePath);
+                LuaAPI.lua_pushstring(L, hash);
+                return 1;
             }
             catch (Exception e)
             {
-                result = LuaAPI.luaL_error(L, "c# exception:" + e);
-                return result;
+                return LuaAPI.luaL_error(L, "c# exception:" + e);
             }
         }
 
         [MonoPInvokeCallback(typeof(lua_CSFunction))]
         private static int _m_HashBytes_xlua_st_(IntPtr L)
         {
-            int result;
             try
             {
                 // The first argument is read as raw bytes, so Lua strings containing binary data
                 // are hashed unchanged.
                 byte[] bytes = LuaAPI.lua_tobytes(L, 1);
-                string text = MD5Hashing.HashBytes(bytes);
-                LuaAPI.lua_pushstring(L, text);
-                result = 1;
-                return result;
+                string hash = MD5Hashing.HashBytes(bytes);
+                LuaAPI.lua_pushstring(L, hash);
+                return 1;
             }
             catch (Exception e)
             {
-                result = LuaAPI.luaL_error(L, "c# exception:" + e);
-                return result;
+                return LuaAPI.luaL_error(L, "c# exception:" + e);
             }
         }
     }

@@ -34,43 +34,36 @@ namespace XLua.CSObjectWrap
         private static int __CreateInstance(IntPtr L)
         {
             ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
-            int result;
             try
             {
                 // Constructs only when called with no Lua arguments beyond the class table.
                 if (LuaAPI.lua_gettop(L) == 1)
                 {
-                    NGUIDebug o = new NGUIDebug();
-                    translator.Push(L, o);
-                    result = 1;
-                    return result;
+                    NGUIDebug nguiDebug = new NGUIDebug();
+                    translator.Push(L, nguiDebug);
+                    return 1;
                 }
             }
             catch (Exception e)
             {
-                result = LuaAPI.luaL_error(L, "c# exception:" + e);
-                return result;
+                return LuaAPI.luaL_error(L, "c# exception:" + e);
             }
-            result = LuaAPI.luaL_error(L, "invalid arguments to NGUIDebug constructor!");
-            return result;
+            return LuaAPI.luaL_error(L, "invalid arguments to NGUIDebug constructor!");
         }
 
         [MonoPInvokeCallback(typeof(lua_CSFunction))]
         private static int _m_CreateInstance_xlua_st_(IntPtr L)
         {
-            int result;
             try
             {
                 // Calls the static CreateInstance helper; this differs from the Lua constructor
                 // above, which creates the object directly.
                 NGUIDebug.CreateInstance();
-                result = 0;
-                return result;
+                return 0;
             }
             catch (Exception e)
             {
-                result = LuaAPI.luaL_error(L, "c# exception:" + e);
-                return result;
+                return LuaAPI.luaL_error(L, "c# exception:" + e);
             }
         }
 
@@ -78,54 +71,46 @@ namespace XLua.CSObjectWrap
         private static int _m_Log_xlua_st_(IntPtr L)
         {
             ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
-            int num = LuaAPI.lua_gettop(L);
-            int result;
+            int paramCount = LuaAPI.lua_gettop(L);
             try
             {
                 // The argument count is never negative, and a missing first argument counts as
                 // LUA_TNONE. Together with a check for any object, this branch takes nearly every
                 // call, including calls with no arguments, and logs all arguments as an object
                 // array.
-                if (num >= 0 && (LuaAPI.lua_type(L, 1) == LuaTypes.LUA_TNONE || translator.Assignable<object>(L, 1)))
+                if (paramCount >= 0 && (LuaAPI.lua_type(L, 1) == LuaTypes.LUA_TNONE || translator.Assignable<object>(L, 1)))
                 {
                     object[] paramsObject = translator.GetParams<object>(L, 1);
                     NGUIDebug.Log(paramsObject);
-                    result = 0;
-                    return result;
+                    return 0;
                 }
                 // This string overload is reached only when the first branch rejected the
                 // argument, so it rarely runs.
-                if (num == 1 && (LuaAPI.lua_isnil(L, 1) || LuaAPI.lua_type(L, 1) == LuaTypes.LUA_TSTRING))
+                if (paramCount == 1 && (LuaAPI.lua_isnil(L, 1) || LuaAPI.lua_type(L, 1) == LuaTypes.LUA_TSTRING))
                 {
                     string message = LuaAPI.lua_tostring(L, 1);
                     NGUIDebug.Log(message);
-                    result = 0;
-                    return result;
+                    return 0;
                 }
             }
             catch (Exception e)
             {
-                result = LuaAPI.luaL_error(L, "c# exception:" + e);
-                return result;
+                return LuaAPI.luaL_error(L, "c# exception:" + e);
             }
-            result = LuaAPI.luaL_error(L, "invalid arguments to NGUIDebug.Log!");
-            return result;
+            return LuaAPI.luaL_error(L, "invalid arguments to NGUIDebug.Log!");
         }
 
         [MonoPInvokeCallback(typeof(lua_CSFunction))]
         private static int _m_Clear_xlua_st_(IntPtr L)
         {
-            int result;
             try
             {
                 NGUIDebug.Clear();
-                result = 0;
-                return result;
+                return 0;
             }
             catch (Exception e)
             {
-                result = LuaAPI.luaL_error(L, "c# exception:" + e);
-                return result;
+                return LuaAPI.luaL_error(L, "c# exception:" + e);
             }
         }
 
@@ -133,47 +118,38 @@ namespace XLua.CSObjectWrap
         private static int _m_DrawBounds_xlua_st_(IntPtr L)
         {
             ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
-            int result;
             try
             {
-                Bounds bc;
+                Bounds bounds;
                 // The first argument must convert to a Bounds value; a failed conversion throws
                 // and is reported as a Lua error.
-                translator.Get(L, 1, out bc);
-                NGUIDebug.DrawBounds(bc);
-                result = 0;
+                translator.Get(L, 1, out bounds);
+                NGUIDebug.DrawBounds(bounds);
             }
             catch (Exception e)
             {
-                result = LuaAPI.luaL_error(L, "c# exception:" + e);
-                return result;
+                return LuaAPI.luaL_error(L, "c# exception:" + e);
             }
-            // The result is set in the try block on success, or returned early from the catch
-            // block.
-            return result;
+            return 0;
         }
 
         [MonoPInvokeCallback(typeof(lua_CSFunction))]
         private static int _g_get_debugRaycast(IntPtr L)
         {
-            int result;
             try
             {
                 LuaAPI.lua_pushboolean(L, NGUIDebug.debugRaycast);
             }
             catch (Exception e)
             {
-                result = LuaAPI.luaL_error(L, "c# exception:" + e);
-                return result;
+                return LuaAPI.luaL_error(L, "c# exception:" + e);
             }
-            result = 1;
-            return result;
+            return 1;
         }
 
         [MonoPInvokeCallback(typeof(lua_CSFunction))]
         private static int _s_set_debugRaycast(IntPtr L)
         {
-            int result;
             try
             {
                 // Follows Lua truthiness: only nil and false clear the flag, and any other value
@@ -182,11 +158,9 @@ namespace XLua.CSObjectWrap
             }
             catch (Exception e)
             {
-                result = LuaAPI.luaL_error(L, "c# exception:" + e);
-                return result;
+                return LuaAPI.luaL_error(L, "c# exception:" + e);
             }
-            result = 0;
-            return result;
+            return 0;
         }
     }
 }

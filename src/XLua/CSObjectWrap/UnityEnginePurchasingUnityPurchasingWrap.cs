@@ -12,18 +12,18 @@ namespace XLua.CSObjectWrap
     {
         public static void __Register(System.IntPtr L)
         {
-            ObjectTranslator ObjectTranslator0 = ObjectTranslatorPool.Instance.Find(L);
+            ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
             // Zero methods, getters, setters and fields are registered on the instance side, so
             // Lua holds no instance members for this type.
-            Utils.BeginObjectRegister(typeof(UnityEngine.Purchasing.UnityPurchasing), L, ObjectTranslator0, 0, 0, 0, 0, -1);
-            Utils.EndObjectRegister(typeof(UnityEngine.Purchasing.UnityPurchasing), L, ObjectTranslator0, null, null, null , null, null);
+            Utils.BeginObjectRegister(typeof(UnityEngine.Purchasing.UnityPurchasing), L, translator, 0, 0, 0, 0, -1);
+            Utils.EndObjectRegister(typeof(UnityEngine.Purchasing.UnityPurchasing), L, translator, null, null, null , null, null);
             // The 3 reserves room for the three class entries registered below: Initialize,
             // ClearTransactionLog and UnderlyingSystemType.
             Utils.BeginClassRegister(typeof(UnityEngine.Purchasing.UnityPurchasing), L, __CreateInstance, 3, 0, 0);
             Utils.RegisterFunc(L, Utils.CLS_IDX, "Initialize", _m_Initialize_xlua_st_);
             Utils.RegisterFunc(L, Utils.CLS_IDX, "ClearTransactionLog", _m_ClearTransactionLog_xlua_st_);
-            Utils.RegisterObject(L, ObjectTranslator0, Utils.CLS_IDX, "UnderlyingSystemType", typeof(UnityEngine.Purchasing.UnityPurchasing));
-            Utils.EndClassRegister(typeof(UnityEngine.Purchasing.UnityPurchasing), L, ObjectTranslator0);
+            Utils.RegisterObject(L, translator, Utils.CLS_IDX, "UnderlyingSystemType", typeof(UnityEngine.Purchasing.UnityPurchasing));
+            Utils.EndClassRegister(typeof(UnityEngine.Purchasing.UnityPurchasing), L, translator);
         }
         [MonoPInvokeCallback(typeof(XLua.LuaDLL.lua_CSFunction))]
         private static int __CreateInstance(IntPtr L)
@@ -44,14 +44,14 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(XLua.LuaDLL.lua_CSFunction))]
         private static int _m_Initialize_xlua_st_(RealStatePtr L)
         {
-            ObjectTranslator ObjectTranslator0 = ObjectTranslatorPool.Instance.Find(L);
+            ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
             try
             {
                 // Lua argument 1 must convert to IStoreListener and argument 2 to
                 // ConfigurationBuilder; arguments are read by position, not name.
-                UnityEngine.Purchasing.IStoreListener StoreListener1 = (UnityEngine.Purchasing.IStoreListener)ObjectTranslator0.GetObject(L, 1, typeof(UnityEngine.Purchasing.IStoreListener));
-                UnityEngine.Purchasing.ConfigurationBuilder ConfigurationBuilder1 = (UnityEngine.Purchasing.ConfigurationBuilder)ObjectTranslator0.GetObject(L, 2, typeof(UnityEngine.Purchasing.ConfigurationBuilder));
-                UnityEngine.Purchasing.UnityPurchasing.Initialize(StoreListener1, ConfigurationBuilder1);
+                UnityEngine.Purchasing.IStoreListener listener = (UnityEngine.Purchasing.IStoreListener)translator.GetObject(L, 1, typeof(UnityEngine.Purchasing.IStoreListener));
+                UnityEngine.Purchasing.ConfigurationBuilder builder = (UnityEngine.Purchasing.ConfigurationBuilder)translator.GetObject(L, 2, typeof(UnityEngine.Purchasing.ConfigurationBuilder));
+                UnityEngine.Purchasing.UnityPurchasing.Initialize(listener, builder);
                 // Returns zero values to Lua; purchase results arrive later through the listener.
                 return 0;
             }
