@@ -741,8 +741,7 @@ return {
             {
                 Type definition = type.GetGenericTypeDefinition();
                 Type[] arguments = type.GetGenericArguments();
-                if (definition == typeof(List<>) || definition == typeof(IList<>) || definition == typeof(ICollection<>)
-                    || definition == typeof(IEnumerable<>) || definition == typeof(IReadOnlyList<>) || definition == typeof(IReadOnlyCollection<>))
+                if (IsListDefinition(definition))
                 {
                     IList list = (IList)Activator.CreateInstance(typeof(List<>).MakeGenericType(arguments));
                     int length = (int)lua.RawLen(index);
@@ -760,7 +759,7 @@ return {
                     }
                     return list;
                 }
-                if (definition == typeof(Dictionary<,>) || definition == typeof(IDictionary<,>) || definition == typeof(IReadOnlyDictionary<,>))
+                if (IsDictionaryDefinition(definition))
                 {
                     IDictionary dictionary = (IDictionary)Activator.CreateInstance(typeof(Dictionary<,>).MakeGenericType(arguments));
                     lua.PushNil();
@@ -780,7 +779,7 @@ return {
                     return dictionary;
                 }
             }
-            if (type.IsValueType && !type.IsPrimitive && !type.IsEnum && Nullable.GetUnderlyingType(type) == null)
+            if (IsStruct(type))
             {
                 object value = Activator.CreateInstance(type);
                 foreach (FieldInfo field in type.GetFields(BindingFlags.Public | BindingFlags.Instance))
@@ -877,10 +876,27 @@ return {
             if (type.IsGenericType)
             {
                 Type definition = type.GetGenericTypeDefinition();
-                return definition == typeof(List<>) || definition == typeof(IList<>) || definition == typeof(ICollection<>)
-                    || definition == typeof(IEnumerable<>) || definition == typeof(IReadOnlyList<>) || definition == typeof(IReadOnlyCollection<>)
-                    || definition == typeof(Dictionary<,>) || definition == typeof(IDictionary<,>) || definition == typeof(IReadOnlyDictionary<,>);
+                return IsListDefinition(definition) || IsDictionaryDefinition(definition);
             }
+            return IsStruct(type);
+        }
+
+        private static bool IsListDefinition(Type definition)
+        {
+            return definition == typeof(List<>) || definition == typeof(IList<>) || definition == typeof(ICollection<>)
+                || definition == typeof(IEnumerable<>) || definition == typeof(IReadOnlyList<>) || definition == typeof(IReadOnlyCollection<>);
+        }
+
+        private static bool IsDictionaryDefinition(Type definition)
+        {
+            return definition == typeof(Dictionary<,>) || definition == typeof(IDictionary<,>) || definition == typeof(IReadOnlyDictionary<,>);
+        }
+
+        /// <summary>
+        /// A struct that a table fills field by field.
+        /// </summary>
+        private static bool IsStruct(Type type)
+        {
             return type.IsValueType && !type.IsPrimitive && !type.IsEnum && Nullable.GetUnderlyingType(type) == null;
         }
 

@@ -225,7 +225,7 @@ namespace XLua
                     translator.Push(L, field.GetValue(null));
                     return 1;
                 }
-                PropertyInfo property = type.GetProperties(StaticFlags).FirstOrDefault(p => p.Name == name && p.GetIndexParameters().Length == 0);
+                PropertyInfo property = StaticProperty(type, name);
                 if (property != null && property.GetGetMethod() != null)
                 {
                     translator.Push(L, property.GetValue(null));
@@ -249,6 +249,11 @@ namespace XLua
             return 1;
         }
 
+        private static PropertyInfo StaticProperty(Type type, string name)
+        {
+            return type.GetProperties(StaticFlags).FirstOrDefault(p => p.Name == name && p.GetIndexParameters().Length == 0);
+        }
+
         private static int StaticNewIndex(IntPtr L, Type type)
         {
             ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
@@ -259,7 +264,7 @@ namespace XLua
                 field.SetValue(null, translator.GetObject(L, 3, field.FieldType));
                 return 0;
             }
-            PropertyInfo property = name == null ? null : type.GetProperties(StaticFlags).FirstOrDefault(p => p.Name == name && p.GetIndexParameters().Length == 0);
+            PropertyInfo property = name == null ? null : StaticProperty(type, name);
             if (property != null && property.GetSetMethod() != null)
             {
                 property.SetValue(null, translator.GetObject(L, 3, property.PropertyType));
