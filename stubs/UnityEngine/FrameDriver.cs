@@ -197,7 +197,7 @@ namespace UnityEngine
             {
                 if (b.awake && !b.isDestroyed)
                 {
-                    b.SendValue(message, value);
+                    b.Receive(message, value);
                 }
             }
         }

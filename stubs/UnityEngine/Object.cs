@@ -672,7 +672,7 @@ namespace UnityEngine
             {
                 return;
             }
-            foreach (Transform child in transform.Children())
+            foreach (Transform child in transform)
             {
                 child.gameObject.DestroyNow();
             }
@@ -968,11 +968,6 @@ namespace UnityEngine
             return null;
         }
 
-        internal void SendValue(string message, object value)
-        {
-            Receive(message, value);
-        }
-
         public Coroutine StartCoroutine(IEnumerator routine)
         {
             if (routine == null)
@@ -1056,11 +1051,6 @@ namespace UnityEngine
         public IEnumerator GetEnumerator()
         {
             return children.ToArray().GetEnumerator();
-        }
-
-        internal Transform[] Children()
-        {
-            return children.ToArray();
         }
 
         internal List<GameObject> Subtree()
