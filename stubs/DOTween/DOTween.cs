@@ -28,12 +28,7 @@ namespace DG.Tweening
                     {
                         t.Goto(1);
                     }
-                    t.active = false;
-                    tweens.Remove(t);
-                    if (complete && t.onComplete != null)
-                    {
-                        t.onComplete();
-                    }
+                    End(t, complete);
                     count++;
                 }
             }
@@ -64,8 +59,7 @@ namespace DG.Tweening
                 // Safe mode: a tween whose target was destroyed is killed quietly.
                 if (t.target is Object obj && obj == null)
                 {
-                    t.active = false;
-                    tweens.Remove(t);
+                    End(t, false);
                     continue;
                 }
                 t.elapsed += deltaTime;
@@ -73,13 +67,21 @@ namespace DG.Tweening
                 t.Goto(done ? 1 : t.elapsed / t.duration);
                 if (done && t.active)
                 {
-                    t.active = false;
-                    tweens.Remove(t);
-                    if (t.onComplete != null)
-                    {
-                        t.onComplete();
-                    }
+                    End(t, true);
                 }
+            }
+        }
+
+        /// <summary>
+        /// Takes the tween out of the running ones; completed, it calls OnComplete.
+        /// </summary>
+        static void End(Tween t, bool completed)
+        {
+            t.active = false;
+            tweens.Remove(t);
+            if (completed && t.onComplete != null)
+            {
+                t.onComplete();
             }
         }
     }
