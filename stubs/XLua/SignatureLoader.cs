@@ -1,4 +1,4 @@
-// Stand-in for xLua's runtime: a loader that hands on only chunks whose RSA signature checks (format: README-signing.md).
+// Stand-in for xLua's runtime: a loader that hands on only chunks whose RSA signature checks (format: README.md, "Signed Lua files").
 using System;
 using System.Security.Cryptography;
 
