@@ -115,7 +115,7 @@ public class SocketClient
     {
         while (pending.Count >= HeadLength)
         {
-            int length = Converter.GetBigEndian(BitConverter.ToInt32(pending.GetRange(0, HeadLength).ToArray(), 0));
+            int length = new ByteBuffer(pending.GetRange(0, HeadLength).ToArray()).ReadInt();
             if (length < 0)
                 throw new InvalidDataException("negative message length " + length);
             if (pending.Count < HeadLength + length)
@@ -133,15 +133,14 @@ public class SocketClient
     {
         if (curStatus != Status.Establish)
             return;
-        byte[] body = buffer.ToBytes();
-        byte[] frame = new byte[HeadLength + body.Length];
-        BitConverter.GetBytes(Converter.GetBigEndian(body.Length)).CopyTo(frame, 0);
-        body.CopyTo(frame, HeadLength);
+        // The frame is the message as a length-prefixed byte array.
+        ByteBuffer frame = new ByteBuffer();
+        frame.WriteBytes(buffer.ToBytes());
         try
         {
             lock (sendLocker)
             {
-                socket.Send(frame);
+                socket.Send(frame.ToBytes());
             }
         }
         catch (Exception ex)
